@@ -1,0 +1,12 @@
+/*
+ * Declares c_SqlImport, a class with only an empty constructor.
+ */
+namespace DBImport.Classes
+{
+    public class c_SqlImport
+    {
+        public c_SqlImport()
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace DBImport.Data.VB
+{
+	public class clRepository
+	{
+
+		public bool IsModelRepository;
+
+		public clRepository() : base()
+		{
+		}
+	}
+}
