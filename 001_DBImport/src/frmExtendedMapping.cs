@@ -922,7 +922,7 @@ namespace DBImport
             // A new pool serves each call, with a group limited to one concurrent item. This
             // method waits on WaitForIdle before Shutdown, so the guess list is filled before the
             // selection handler returns.
-            SmartThreadPool smartThreadPool = new SmartThreadPool();
+            DBImport.SmartThreadPool.Threading.SmartThreadPool smartThreadPool = new DBImport.SmartThreadPool.Threading.SmartThreadPool();
             IWorkItemsGroup workItemsGroup = smartThreadPool.CreateWorkItemsGroup(1);
             workItemsGroup.OnIdle += new WorkItemsGroupIdleHandler(wig_OnIdle);
 			// The casts require the combo items to carry the enum values added in
@@ -943,7 +943,7 @@ namespace DBImport
 		{
 			((c_LovMatchingGuessProcess)_c_LovMatchingGuessProcess).ExecuteSearch();
 			// Each returned node becomes a guess item with the node kept in its Tag.
-			TreeNodeCollection allPossibleMatches = ((c_LovMatchingGuessProcess)_c_LovMatchingGuessProcess).SendAllMatches();
+			System.Collections.ArrayList allPossibleMatches = ((c_LovMatchingGuessProcess)_c_LovMatchingGuessProcess).SendAllMatches();
 			foreach (TreeNode tnDestField in allPossibleMatches)
 			{
 				lbDestGuess.Items.Add(new ComboBoxItem(tnDestField.Text, tnDestField));

@@ -1,5 +1,5 @@
 /*
- * Declares a tag enumeration whose members carry explicit integers from 0 to 12.
+ * Declares a tag enumeration whose members carry explicit integers from 0 to 13.
  */
 namespace DBImport.Classes
 {
@@ -17,6 +17,7 @@ namespace DBImport.Classes
         Pylon_HRM = 9,
         Hyper_Action_Misthodosia = 10,
         Hyper_Action_Logist = 11,
-        Extra_Tax_System = 12
+        Extra_Tax_System = 12,
+        DBImportExporter = 13
     }
 }

@@ -182,7 +182,7 @@ namespace DBImport.Classes
 		/// <param name="_myConn">the connection to write tuh write to</param>
 		/// <param name="query">the sql command tuh write</param>
 		/// <returns>number of rows affected</returns>
-		public static object ExecNonQuery(OleDbConnection _myConn, string query)
+		public static int ExecNonQuery(OleDbConnection _myConn, string query)
 		{
 			int iRowsAffected = 0;
 			bool Opened = (_myConn.State == ConnectionState.Closed);

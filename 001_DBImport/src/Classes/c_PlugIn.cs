@@ -170,7 +170,7 @@ namespace DBImport.Classes
                     pglexHandler = pglexHandler.InnerException;
                 }
 
-                rowArray.Add(new PluginInterfaceNS.PluginMessage(errStr.ToString(), PluginInterfaceNS.PluginMessage.Message_Type.error, -1));                
+                rowArray.Add(new PluginInterfaceNS.PluginMessage(errStr.ToString(), PluginInterfaceNS.PluginMessage.Message_Type.Error, -1));                
                 errorMessages.Add(-1, rowArray);
                 // Without an instance there is no plugin list to fill, so the new list becomes
                 // messages directly; with one, the finally block copies plugIn.Messages.
@@ -201,7 +201,7 @@ namespace DBImport.Classes
                     pglexHandler = pglexHandler.InnerException;
                 }
                     
-                rowArray.Add(new PluginInterfaceNS.PluginMessage(errStr.ToString(), PluginInterfaceNS.PluginMessage.Message_Type.error, -1));
+                rowArray.Add(new PluginInterfaceNS.PluginMessage(errStr.ToString(), PluginInterfaceNS.PluginMessage.Message_Type.Error, -1));
                 errorMessages.Add(-1, rowArray);
                 if (plugIn == null)
                     messages = errorMessages;

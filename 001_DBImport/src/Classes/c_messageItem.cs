@@ -1,6 +1,6 @@
 /*
  * One info, warning or error message shown against the grid, with its text, its row number and the
- * template field it may concern.
+ * template field it may concern. A ROW_COUNT item reports a count and is left out of the report list.
  */
 namespace DBImport.Classes
 {
@@ -9,7 +9,7 @@ namespace DBImport.Classes
     /// </summary>
     public class c_messageItem
     {
-        public enum Messagetype { info, warning, error };
+        public enum Messagetype { info, warning, error, ROW_COUNT };
         public Messagetype messageType;
         public int rowNumber;
         public string messageText;

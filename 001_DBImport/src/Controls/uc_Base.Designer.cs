@@ -8,7 +8,7 @@ namespace DBImport.Controls
         /// <summary> 
         /// Required designer variable.
         /// </summary>
-        private System.ComponentModel.Container components = null;
+        protected System.ComponentModel.Container components = null;
         public CustomTooltip.BalloonToolTip balloonToolTip1;
         public System.Data.DataSet WorkingDataset;
         public bool ShowHelp = Form1.ShowHelp;

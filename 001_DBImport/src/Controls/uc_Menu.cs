@@ -49,7 +49,7 @@ namespace DBImport.Controls
             SetUpLabels();
 
             //load the logo image
-            System.Drawing.Bitmap img = new System.Drawing.Bitmap(Application.StartupPath + "\\service\\res\\DBImport.jpg");
+            System.Drawing.Bitmap img = new System.Drawing.Bitmap(Path.Combine(DBImport.Data.VB.Vars.defaultAppPath, "service", "res", "DBImport.jpg"));
             this.pictureBoxLogo.Image = (System.Drawing.Image)img;
         }
 

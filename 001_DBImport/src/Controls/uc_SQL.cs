@@ -16,7 +16,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using DBImport.Data.Csharp;
-using DBImport.Frm;
 using System.Threading;
 using DBImport.Classes;
 using DBImport.Data.VB;

@@ -16,7 +16,6 @@ using System.Drawing;
 using System.IO;
 using System.Data;
 using DBImport.Classes;
-using DBImport.Plugin____old_version;
 using DBImport.Data.Csharp;
 using System.Data.OleDb;
 using TreeViewUtilities;

@@ -9,7 +9,7 @@ using DBImport.Controls;
 using DBImport.Data.Csharp;
 using DBImport.Data.VB;
 using System.Collections.Generic;
-using GridExtensions.ExportAdvanced;
+using StringUtil = DBImport.Classes.StringUtil;
 
 
 namespace DBImport.Controls

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using DevExpress.Data.Mask;
 
 using System.IO;
 
@@ -13,8 +12,6 @@ using System.Data;
 using DBImport.Data.VB;
 using DBImport.Data.Csharp;
 
-using TreeViewWalker;
-using DevExpress.XtraEditors;
 using System.Diagnostics;
 
 

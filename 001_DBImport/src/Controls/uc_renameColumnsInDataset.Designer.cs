@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
-using DevExpress.Utils;
 
 using DBImport.Classes;
 using DBImport.Data.Csharp;

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Data.Common;
 using System.Threading;
 using System.Windows.Forms;
-using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Grid;
 using System.IO;
 using DBImport.Classes;
 
