@@ -292,7 +292,7 @@ namespace DBImport.Data.VB
 					}
 
 
-				case "system.Decimal":
+				case "System.Decimal":
 				case "System.Double":
 					{
 						if (pAllowDBNull & (input == null || input.Length == 0))

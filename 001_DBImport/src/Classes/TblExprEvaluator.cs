@@ -260,12 +260,11 @@ namespace DBImport.Classes {
 																openingBracketIndex++;
 				
 														try {
-																// Replace swaps characters one for one, so the
-																// length and every saved index stay valid.
-																normedExpr = normedExpr.Replace(ccPeriod, ccComma);	//floating-point numbers are parsed using a comma, substitute
-																// A right operand that parses as a number becomes
-																// numberOp: C('QTY' * 2) multiplies each QTY by 2.
-																numberOp = double.Parse( normedExpr.Substring(openingBracketIndex, (closingBracketIndex - openingBracketIndex)), NumberStyles.Float );
+																// A right operand that parses as a number, written
+																// with a period whatever the machine's culture,
+																// becomes numberOp: C('QTY' * 1.5) multiplies each
+																// QTY by 1.5.
+																numberOp = double.Parse( normedExpr.Substring(openingBracketIndex, (closingBracketIndex - openingBracketIndex)), NumberStyles.Float, CultureInfo.InvariantCulture );
 																colStartIndex = -1;
 																colLength = -1;
 																i = closingBracketIndex + 1;
