@@ -549,15 +549,24 @@ namespace DBImport.Controls
         /// </summary>
         private void btnShowHelp_Click(object sender, System.EventArgs e)
         {
-            (new System.Diagnostics.Process
+            string helpFile = DBImport.Data.VB.Vars.defaultAppPath + "\\service\\help.chm";
+            try
             {
-                EnableRaisingEvents = false,
-                StartInfo =
+                (new System.Diagnostics.Process
                 {
-                    FileName = DBImport.Data.VB.Vars.defaultAppPath + "\\service\\help.chm",
-                    Arguments = ""
-                }
-            }).Start();
+                    EnableRaisingEvents = false,
+                    StartInfo =
+                    {
+                        FileName = helpFile,
+                        Arguments = ""
+                    }
+                }).Start();
+            }
+            catch (Exception ex)
+            {
+                // no help file, or nothing on this machine opens it
+                MessageBox.Show(Form1.dm("anErrorHasOccured") + Environment.NewLine + ex.Message + ": " + helpFile, Form1.dm("error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         /// <summary>
         /// open the log file of the selcted project
@@ -568,7 +577,15 @@ namespace DBImport.Controls
 
             System.Diagnostics.Process p = new System.Diagnostics.Process();
             p.StartInfo.FileName = logFile;
-            p.Start();
+            try
+            {
+                p.Start();
+            }
+            catch (Exception ex)
+            {
+                // nothing on this machine opens the log file
+                MessageBox.Show(Form1.dm("anErrorHasOccured") + Environment.NewLine + ex.Message + ": " + logFile, Form1.dm("error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         #endregion
     }

@@ -143,7 +143,7 @@ namespace DBImport.Controls
         }
         private void PleaseWaitFormThreadProc()
         {
-            plswaitFrm.Show();
+            plswaitFrm.ShowDialog();
         }
 
         private void ClosePleaseWaitForm()
@@ -660,7 +660,9 @@ namespace DBImport.Controls
 
         private void cmbTables_SelectedValueChanged(object sender, EventArgs e)
         {
-            LoadTable();
+            // Mono raises this too when Delete data removes the selected table from the list
+            if (IsAnyTableItemSelected())
+                LoadTable();
         }
     }
 }
