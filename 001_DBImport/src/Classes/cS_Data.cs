@@ -369,7 +369,7 @@ namespace DBImport.Classes
 										if (nn.Length == 0)
 											cmdtoinsert = cmdtoinsert.Replace("{" + prrs.Columns[cnt].ColumnName + "}", "null");
 										else 
-											cmdtoinsert = cmdtoinsert.Replace("{" + prrs.Columns[cnt].ColumnName + "}", dbf.fieldinfo.FormatForDatabase(DateTime.Parse(nn).ToShortDateString(), cboEnums.DATABASE_TYPE.ORACLE));
+											cmdtoinsert = cmdtoinsert.Replace("{" + prrs.Columns[cnt].ColumnName + "}", dbf.fieldinfo.FormatForDatabase(DateTime.Parse(nn).ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture), cboEnums.DATABASE_TYPE.MSSQL));
 									}
 									#endregion
 									#region Numbers
@@ -400,7 +400,7 @@ namespace DBImport.Classes
 									#endregion
 									else
 									{
-										cmdtoinsert = cmdtoinsert.Replace("{" + prrs.Columns[cnt].ColumnName + "}", dbf.fieldinfo.FormatForDatabase(prr[cnt].ToString(), cboEnums.DATABASE_TYPE.ORACLE));
+										cmdtoinsert = cmdtoinsert.Replace("{" + prrs.Columns[cnt].ColumnName + "}", dbf.fieldinfo.FormatForDatabase(prr[cnt].ToString(), cboEnums.DATABASE_TYPE.MSSQL));
 									}
 									break;
 								}
@@ -408,7 +408,7 @@ namespace DBImport.Classes
 						}
 						else
 						{
-							cmdtoinsert += "null";
+							cmdtoinsert = cmdtoinsert.Replace("{" + prrs.Columns[cnt].ColumnName + "}", "null");
 						}
 					}
 				}

@@ -2,8 +2,9 @@
  * Describes an external plugin by module file, class name and method name, and runs it against a
  * data set. LoadAndExecutePlugin stores its inputs and the project settings, loads the module and
  * finds the class by its short name. It builds an instance through IPluginInterface, hands it the
- * data and connection details, and invokes the method with no arguments. Afterwards the plugin's
- * Messages end up in messages, and any failure becomes a single error message and sets
+ * data and connection details (its Info is PluginInfoMessage), and invokes the method with no
+ * arguments. Afterwards the plugin's Messages end up in messages and its Pre/After/Post DDLs in
+ * PreDDLs/AfterDDLs/PostDDLs, and any failure becomes a single error message and sets
  * AbortOperationAfterExecution.
  */
 using System;
@@ -90,8 +91,8 @@ namespace DBImport.Classes
                 this.Data = Data;
                 this.DbConnectionString = dbConnectionString;
                 this.RelatedDBTable = RelatedDBTable;
-                // Info is cleared on every run, so the plugin always receives null for it.
-                this.Info = null;
+                // The plugin receives the definition's PluginInfoMessage as its Info.
+                this.Info = this.PluginInfoMessage;
                 this.LogistPlanType = Form1.CurrentProject.logistPlanType;
                 this.LogistAnalyticPlanType = Form1.CurrentProject.logistAnalyticPlanType;
 
@@ -212,9 +213,15 @@ namespace DBImport.Classes
             finally
             {
                 // Runs after either handler or a normal return. When an instance exists, messages
-                // always ends up as the plugin's own list, including any error added above.
+                // always ends up as the plugin's own list, including any error added above, and
+                // the DDL lists as the plugin left them.
                 if (plugIn != null)
+                {
                     messages = plugIn.Messages;
+                    PreDDLs = plugIn.PreDDLs;
+                    AfterDDLs = plugIn.AfterDDLs;
+                    PostDDLs = plugIn.PostDDLs;
+                }
             }
         }//method
     }//class

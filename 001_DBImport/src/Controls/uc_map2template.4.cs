@@ -302,7 +302,7 @@ namespace DBImport.Controls
                 ((TreeNode)de.Value).BackColor = Color.Empty;
                 ((TreeNode)de.Value).ForeColor = Color.Black;
                 TreeNode Node4Test = (TreeNode)de.Value;
-                int idx = ((TreeNode)de.Value).Index;
+                int idx = (int)de.Key; // the key it is held under: the matches before it shift its Index
 
                 foreach (TreeNode tnToTest in tvMap.Nodes)
                 {
@@ -389,7 +389,7 @@ namespace DBImport.Controls
                 ((TreeNode)de.Value).BackColor = Color.Empty;
                 ((TreeNode)de.Value).ForeColor = Color.Black;
                 TreeNode Node4Test = (TreeNode)de.Value;
-                int idx = ((TreeNode)de.Value).Index;
+                int idx = (int)de.Key; // the key it is held under: the matches before it shift its Index
 
                 foreach (TreeNode tnToTest in tvMap.Nodes)
                 {

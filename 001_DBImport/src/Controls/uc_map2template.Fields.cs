@@ -2,14 +2,16 @@
  * What the other uc_map2template files use but do not hold: the fields of the controls that
  * InitializeComponent creates, the constructor, the screen's state (wait dialog, template filter,
  * value-list (LOV) session), the tag of source field nodes and the image indexes of ILFields, the
- * handlers InitializeComponent wires that no other file holds, the literal formatting of the LOV
- * import (FormatLovValue), and the steps ExportCsv builds the export dataset with
- * (CreateDatasetSchema, FindSourceTableName, FillDataset).
+ * handlers InitializeComponent wires that no other file holds, among them Import in DB / Export
+ * scripts (bntImportIndb_Click with the plug-in run, the statements' execution or script and the
+ * report), the literal formatting of the LOV import (FormatLovValue), and the steps ExportCsv builds
+ * the export dataset with (CreateDatasetSchema, FindSourceTableName, FillDataset).
  */
 using System;
 using System.Collections;
 using System.Collections.Specialized;
 using System.Data;
+using System.Data.OleDb;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
@@ -255,13 +257,298 @@ namespace DBImport.Controls
 
 		#region Event handlers
 		/// <summary>
-		/// Import in DB / Export scripts: building the destination rows, running the template's
-		/// plug-in and writing the rows with its DDLs is not written yet. Until it is, the button
-		/// shows nothing and does nothing.
+		/// Import in DB / Export scripts: builds the rows of the template chosen in
+		/// cmbSelectExportTemplate from its mappings as ExportCsv does, runs the validation plug-in
+		/// defined for its destination table (plug-in folder, dbTableName + ".xml") on them, and
+		/// writes the rows with no error, with the plug-in's and the template's DDLs, into the
+		/// destination database, or, where the product allows export to file, as a script to a file
+		/// the user picks. The template's batch command and the query after it run last. The report
+		/// lists the errors, the rows they concern, and how many rows were written.
 		/// </summary>
 		private void bntImportIndb_Click(object sender, EventArgs e)
 		{
-			// Left for the Import in DB / Export scripts work.
+			ComboBoxItem item = cmbSelectExportTemplate.SelectedItem as ComboBoxItem;
+			if (item == null || item.Tag == null)
+			{
+				MessageBox.Show(Form1.dm("noItemSelected"), Form1.dm("info"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				return;
+			}
+			c_ctlReaderTemplate ctlr = (c_ctlReaderTemplate)item.Tag;
+			bool toFile = ((c_ProductInfoItem)Form1.Products[Form1.CurrentProject.productTag]).AllowExportToFile;
+			string connectionString = Form1.CurrentProject.destinationDBConnString;
+
+			panelReport.BringToFront();
+			panelReport.Visible = true;
+			tvReport.ImageList = ILReport;
+			tvReport.Nodes.Clear();
+			bntImportIndb.Enabled = false;
+			pnLoading.BringToFront();
+			pnLoading.Visible = true;
+			Refresh();
+
+			ArrayList messages = new ArrayList();
+			Hashtable rows2Exclude = new Hashtable();
+			int rowsWritten = -1;
+			try
+			{
+				DataSet ds = CreateDatasetSchema(item.Contents, ctlr, ref messages, true);
+				if (!HasError(messages))
+				{
+					FillDataset(ref ds, FindSourceTableName(item.Contents), ref messages, ctlr, true);
+					c_PlugIn plugIn = RunPlugIn(ctlr, ds, connectionString, messages);
+					foreach (c_messageItem m in messages)
+					{
+						if (m.messageType == c_messageItem.Messagetype.error && m.rowNumber >= 0)
+						{
+							rows2Exclude[m.rowNumber] = true;
+						}
+					}
+					if (plugIn == null || !plugIn.AbortOperationAfterExecution)
+					{
+						ArrayList statements = new ArrayList();
+						AddPlugInDDLs(statements, plugIn == null ? null : plugIn.PreDDLs, c_DDLitem.DDLtype.Pre);
+						statements.AddRange(cS_Data.CreateInsertStatements(ctlr, ds, Form1.CurrentProject.destinationDB, rows2Exclude, ref messages));
+						AddPlugInDDLs(statements, plugIn == null ? null : plugIn.AfterDDLs, c_DDLitem.DDLtype.After);
+						AddPlugInDDLs(statements, plugIn == null ? null : plugIn.PostDDLs, c_DDLitem.DDLtype.Post);
+						if (toFile)
+						{
+							rowsWritten = WriteScript(statements, messages);
+						}
+						else
+						{
+							rowsWritten = ExecuteStatements(statements, connectionString, messages);
+						}
+						if (rowsWritten >= 0 && ctlr.BatchCmdToExec != null && ctlr.BatchCmdToExec.Length > 0)
+						{
+							ExecuteBatchCmdLine(Form1.CurrentProject.BusinessFolder, ctlr.BatchCmdToExec, ctlr.ArgsForBatchCmd, false);
+							if (ctlr.QueryToExecAfterBatchCmd != null && ctlr.QueryToExecAfterBatchCmd.Length > 0)
+							{
+								ArrayList query = new ArrayList();
+								query.Add(new c_DDLitem(c_DDLitem.DDLtype.Post, ctlr.QueryToExecAfterBatchCmd, -1));
+								ExecuteStatements(query, connectionString, messages);
+							}
+						}
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				AddRowMessage(messages, c_messageItem.Messagetype.error, -1, ex.Message, null);
+			}
+
+			ShowImportReport(messages, rowsWritten, toFile);
+			if (rowsWritten >= 0 && !HasError(messages))
+			{
+				foreach (TreeNode node in tvMappedTablesAndFields.Nodes)
+				{
+					if (node.Text == item.Contents)
+					{
+						node.ImageIndex = 3;
+						node.SelectedImageIndex = node.ImageIndex;
+						UpdateExecStatusOfEntityMapping(node, true);
+					}
+				}
+			}
+			pnLoading.Visible = false;
+			bntImportIndb.Enabled = true;
+			Refresh();
+		}
+
+		private static bool HasError(ArrayList messages)
+		{
+			foreach (c_messageItem m in messages)
+			{
+				if (m.messageType == c_messageItem.Messagetype.error)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Runs the plug-in that the plug-in folder defines for the template's destination table,
+		/// with the plug-in panel shown, and adds its messages; null when there is none. Its row
+		/// numbers are those of ds; a message without a row concerns the whole run.
+		/// </summary>
+		private c_PlugIn RunPlugIn(c_ctlReaderTemplate ctlr, DataSet ds, string connectionString, ArrayList messages)
+		{
+			pnPluginExecution.BringToFront();
+			pnPluginExecution.Visible = true;
+			lbPluginExec.Text = Form1.dm("LookingForPlugins");
+			Refresh();
+			try
+			{
+				string definition = Vars.defaultAppPath + Form1.pluginFilePath + ctlr.dbTableName + ".xml";
+				if (!File.Exists(definition))
+				{
+					return null;
+				}
+				c_PlugIn plugIn = (c_PlugIn)new ObjectXMLSerializer().Load(new c_PlugIn(), definition);
+				lbPluginExec.Text = plugIn.PluginInfoMessage;
+				Refresh();
+				plugIn.LoadAndExecutePlugin(ds, connectionString, ctlr.dbTableName);
+				if (plugIn.messages != null)
+				{
+					foreach (DictionaryEntry row in plugIn.messages)
+					{
+						foreach (PluginInterfaceNS.PluginMessage pm in (ArrayList)row.Value)
+						{
+							c_messageItem.Messagetype type = c_messageItem.Messagetype.error;
+							if (pm.MessageType == PluginInterfaceNS.PluginMessage.Message_Type.Info)
+							{
+								type = c_messageItem.Messagetype.info;
+							}
+							else if (pm.MessageType == PluginInterfaceNS.PluginMessage.Message_Type.Warning)
+							{
+								type = c_messageItem.Messagetype.warning;
+							}
+							AddRowMessage(messages, type, (int)row.Key, pm.Message, null);
+						}
+					}
+				}
+				return plugIn;
+			}
+			finally
+			{
+				pnPluginExecution.Visible = false;
+				Refresh();
+			}
+		}
+
+		private static void AddPlugInDDLs(ArrayList statements, ArrayList ddls, c_DDLitem.DDLtype type)
+		{
+			if (ddls == null)
+			{
+				return;
+			}
+			foreach (object ddl in ddls)
+			{
+				statements.Add(new c_DDLitem(type, ddl.ToString(), -1));
+			}
+		}
+
+		/// <summary>
+		/// Runs the statements on the destination database in their order. A statement that fails
+		/// adds an error (with its row, for a row's INSERT) and the others still run. Returns the
+		/// number of rows inserted.
+		/// </summary>
+		private static int ExecuteStatements(ArrayList statements, string connectionString, ArrayList messages)
+		{
+			int rowsWritten = 0;
+			OleDbConnection cn = new OleDbConnection(connectionString);
+			cn.Open();
+			try
+			{
+				foreach (c_DDLitem statement in statements)
+				{
+					try
+					{
+						new OleDbCommand(statement.item, cn).ExecuteNonQuery();
+						if (statement.type == c_DDLitem.DDLtype.Normal)
+						{
+							rowsWritten++;
+						}
+					}
+					catch (Exception ex)
+					{
+						AddRowMessage(messages, c_messageItem.Messagetype.error, statement.type == c_DDLitem.DDLtype.Normal ? statement.rowIndex : -1,
+							ex.Message + ": " + statement.item, null);
+					}
+				}
+			}
+			finally
+			{
+				cn.Close();
+			}
+			return rowsWritten;
+		}
+
+		/// <summary>
+		/// Writes the statements, one a line, to a script file the user picks. Returns the number of
+		/// row INSERTs written, or -1 when no file was picked.
+		/// </summary>
+		private int WriteScript(ArrayList statements, ArrayList messages)
+		{
+			saveFileDialog1.Title = Form1.dm("uc_map2template.ExportScripts");
+			saveFileDialog1.DefaultExt = "sql";
+			saveFileDialog1.Filter = "sql files (*.sql)|*.sql";
+			saveFileDialog1.AddExtension = true;
+			if (saveFileDialog1.ShowDialog() != DialogResult.OK)
+			{
+				AddRowMessage(messages, c_messageItem.Messagetype.warning, -1, Form1.dm("ExportCanceledByUser"), null);
+				return -1;
+			}
+			int rowsWritten = 0;
+			using (StreamWriter sw = new StreamWriter(saveFileDialog1.FileName, false, System.Text.Encoding.UTF8))
+			{
+				foreach (c_DDLitem statement in statements)
+				{
+					string sql = statement.item.Trim();
+					sw.WriteLine(sql.EndsWith(";") ? sql : sql + ";");
+					if (statement.type == c_DDLitem.DDLtype.Normal)
+					{
+						rowsWritten++;
+					}
+				}
+			}
+			Form1.CurrentProject.Log.WriteTolog(c_log.logType.Info, Form1.dm("ExportCompleted", saveFileDialog1.FileName));
+			return rowsWritten;
+		}
+
+		/// <summary>
+		/// Fills tvReport as ExportCsv does: every message goes to the project log, the errors and
+		/// warnings to the tree, "Line n - " before those of a row; last the number of rows written.
+		/// </summary>
+		private void ShowImportReport(ArrayList messages, int rowsWritten, bool toFile)
+		{
+			foreach (c_messageItem m in messages)
+			{
+				if (m.messageType == c_messageItem.Messagetype.ROW_COUNT)
+				{
+					continue;
+				}
+				string text = m.messageText;
+				if (m.rowNumber >= 0)
+				{
+					text = Form1.dm("Line") + " " + (m.rowNumber + 1) + " - " + text;
+				}
+				c_log.logType logType = c_log.logType.Info;
+				if (m.messageType == c_messageItem.Messagetype.error)
+				{
+					logType = c_log.logType.Error;
+				}
+				else if (m.messageType == c_messageItem.Messagetype.warning)
+				{
+					logType = c_log.logType.Warning;
+				}
+				Form1.CurrentProject.Log.WriteTolog(logType, text);
+				if (m.messageType != c_messageItem.Messagetype.info)
+				{
+					TreeNode node = new TreeNode(Form1.dm(m.messageType.ToString()) + ": " + text);
+					node.ImageIndex = (int)m.messageType;
+					node.SelectedImageIndex = node.ImageIndex;
+					if (m.relatedc_ctlReaderTemplateItem != null)
+					{
+						node.Nodes.Add(Form1.dm("Description") + ": " + m.relatedc_ctlReaderTemplateItem.Description);
+					}
+					tvReport.Nodes.Add(node);
+				}
+			}
+			if (rowsWritten >= 0)
+			{
+				string result = Form1.dm(toFile ? "uc_map2template.ExportScripts.Result" : "uc_map2template.ImportIndb.Result", rowsWritten.ToString());
+				TreeNode resultNode = new TreeNode(result);
+				resultNode.ImageIndex = (int)c_messageItem.Messagetype.info;
+				resultNode.SelectedImageIndex = resultNode.ImageIndex;
+				tvReport.Nodes.Add(resultNode);
+				Form1.CurrentProject.Log.WriteTolog(c_log.logType.Info, result);
+			}
+			tvReport.ExpandAll();
+			if (tvReport.Nodes.Count == 0)
+			{
+				btnHideReport_Click(this, null);
+			}
 		}
 
 		/// <summary>
