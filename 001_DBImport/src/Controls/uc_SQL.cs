@@ -1062,7 +1062,9 @@ namespace DBImport.Controls
                 if (plswaitFrm.InvokeRequired)
                 {
                     myDelegate d = ClosePleaseWaitForm;
-                    this.Invoke(d);
+                    // through the wait form: reopened with the project's source, this runs from the
+                    // constructor, before this control has a window to invoke on
+                    plswaitFrm.Invoke(d);
                 }
             }
         }

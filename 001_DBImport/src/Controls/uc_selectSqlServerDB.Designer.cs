@@ -621,7 +621,7 @@ namespace DBImport.Controls
                 if (plswaitFrm.InvokeRequired)
                 {
                     myDelegate md = new myDelegate(ClosePleaseWaitForm);
-                    this.Invoke(md);
+                    plswaitFrm.Invoke(md);
                 }
 
                 if (errFlag == false)
