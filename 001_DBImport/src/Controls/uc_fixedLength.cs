@@ -1326,6 +1326,9 @@ namespace DBImport.Controls
 						dr[this.gramTblColNameHeader]		= Form1.dm("DefaultFieldName") + " " + (++this.fieldNameIndex); 
 						gramDataset.Tables[0].Rows.Add(dr); 
 						gramDataset.Tables[0].AcceptChanges(); 				
+						//	bound while empty, the grid (under Mono) starts a new row of its own with the first field
+						//	added and then misses that field: bind the fields again
+						BindGramDatasetToGrid();
 					}
 				}
 			}
@@ -1924,6 +1927,9 @@ namespace DBImport.Controls
 							dr[this.gramTblColNameHeader]		= keyName.ToString();
 						gramDataset.Tables[0].Rows.Add(dr); 
 						gramDataset.Tables[0].AcceptChanges(); 				
+						//	bound while empty, the grid (under Mono) starts a new row of its own with the first field
+						//	added and then misses that field: bind the fields again
+						BindGramDatasetToGrid();
 					}
 				}
 			}
