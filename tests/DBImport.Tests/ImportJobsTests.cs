@@ -13,6 +13,7 @@ using DBImport.Classes;
 using DBImport.Controls;
 using Mono.Data.Sqlite;
 using Xunit;
+using static DBImport.Tests.TestApp;
 
 namespace DBImport.Tests
 {
@@ -23,39 +24,20 @@ namespace DBImport.Tests
     public class ImportJobsTests
     {
         #region the program, its dialogs, the screens' members and the input
-        // The program started and shown with the project "Imports" created on the project screen. Mono's message
-        // box and file dialog are forms: a timer keeps each message's text and answers it, and cancels the dialog
-        // (the tests then set what the dialog would have set).
+        // The program started and shown with the project "Imports" created on the project screen; its messages are
+        // answered and kept, and its file dialogs cancelled (the tests then set what the dialog would have set).
         sealed class App : IDisposable
         {
             public readonly Form1 Form;
             public readonly string AppPath;
-            public readonly List<string> Messages = new List<string>();
-            readonly Timer answer = new Timer { Interval = 100 };
+            public readonly Modal Modal = new Modal();
 
             public App()
             {
                 Form1.CurrentProject = null;
                 Form = TestApp.Start(out AppPath);
                 Form.Show();
-                answer.Tick += delegate
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                        if (f.GetType().Name == "MessageBoxForm")
-                        {
-                            Messages.Add(F<string>(f, "msgbox_text"));
-                            f.DialogResult = F<MessageBoxButtons>(f, "msgbox_buttons") == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
-                        }
-                        else if (f.GetType().Name == "DialogForm")
-                            f.DialogResult = DialogResult.Cancel;
-                };
-                answer.Start();
-
-                var main = (uc_main)Form.CurrentControl;
-                F<ComboBox>(main, "cbProduct").SelectedIndex = 0;
-                F<TextBox>(main, "txtNewProjectName").Text = "Imports";
-                Click(main, "btNewProject_Click");
-                Assert.NotNull(Form1.CurrentProject);
+                TestApp.CreateProject(Form, "Imports");
             }
 
             public uc_Menu Menu { get { return (uc_Menu)Form.pnMenu.Controls[0]; } }
@@ -94,42 +76,14 @@ namespace DBImport.Tests
 
             public void Dispose()
             {
-                answer.Dispose();
+                Modal.Dispose();
                 Form.Dispose();
                 Form1.CurrentProject = null;
                 Directory.Delete(AppPath, true);
             }
         }
 
-        const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
-        static T F<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, Members | BindingFlags.DeclaredOnly);
-                if (f != null)
-                    return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(o.GetType().Name, name);
-        }
-
-        static object Call(object o, string method, params object[] args)
-        {
-            MethodInfo m = o.GetType().GetMethods(Members).First(x => x.Name == method && x.GetParameters().Length == args.Length);
-            try { return m.Invoke(o, args); }
-            catch (TargetInvocationException e) { throw e.InnerException; }
-        }
-
-        static void Click(object screen, string handler) { Call(screen, handler, screen, EventArgs.Empty); }
-
         static void Text(Control screen, string box, string text) { F<TextBox>(screen, box).Text = text; }
-
-        static void Choose(Control screen, string combo, string item)
-        {
-            var c = F<ComboBox>(screen, combo);
-            c.SelectedItem = c.Items.Cast<object>().First(i => i.ToString() == item);
-        }
 
         static TreeNode Node(Control screen, string tree, string text)
         {
@@ -284,7 +238,7 @@ namespace DBImport.Tests
                 Text(csv, "txtbSelectedFile", file);
                 F<CheckBox>(csv, "cbFirstLine").Checked = true;
                 Click(csv, "btnSubmitCSVFile_Click");
-                Assert.Equal(Form1.dm("error") + ": The line has 2 values; 3 are expected." + Environment.NewLine + Form1.dm("Line") + ": 2;Bob", Assert.Single(app.Messages));
+                Assert.Equal(Form1.dm("error") + ": The line has 2 values; 3 are expected." + Environment.NewLine + Form1.dm("Line") + ": 2;Bob", Assert.Single(app.Modal.Texts));
 
                 Text(csv, "txtbTableName", "People");
                 Click(csv, "btAddToProject_Click");
@@ -325,7 +279,7 @@ namespace DBImport.Tests
                 File.WriteAllText(second, "0003Chris     Volos     \n");
                 var fl = app.Open("ImportFromFixedLength");
                 SubmitFixedLength(fl, first);
-                Assert.Empty(app.Messages);
+                Assert.Empty(app.Modal.Texts);
                 var text = F<RichTextBox>(fl, "rtxtFileContents");
                 foreach (int[] selection in new[] { new[] { 0, 4 }, new[] { 4, 10 }, new[] { 14, 10 } })
                 {
@@ -606,7 +560,7 @@ namespace DBImport.Tests
                         break;
                 }
 
-                Assert.Equal(messages.Split('|').Select(m => Form1.dm(m)), app.Messages);
+                Assert.Equal(messages.Split('|').Select(m => Form1.dm(m)), app.Modal.Texts);
                 Assert.Empty(Form1.CurrentProject.tables);
                 Assert.Same(screen, app.Form.CurrentControl);
             }

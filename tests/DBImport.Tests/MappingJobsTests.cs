@@ -12,6 +12,7 @@ using DBImport.Data.Csharp;
 using DBImport.Data.VB;
 using Mono.Data.Sqlite;
 using Xunit;
+using static DBImport.Tests.TestApp;
 
 namespace DBImport.Tests
 {
@@ -43,10 +44,8 @@ namespace DBImport.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(catalog));
                 Sql(File.ReadAllText(Path.Combine(appPath, "service", "samples", "PayrollSample.sql")));
 
+                TestApp.CreateProject(Form, "Demo");
                 var main = (uc_main)Form.CurrentControl;
-                F<ComboBox>(main, "cbProduct").SelectedIndex = 0;
-                F<TextBox>(main, "txtNewProjectName").Text = "Demo";
-                Click(main, "btNewProject_Click");
                 var ds = new DataSet();
                 ds.Tables.Add(source);
                 Call(main, "AddDatasetToTables", ds, source.TableName, true, false, source.TableName + ".csv", "");
@@ -107,28 +106,6 @@ namespace DBImport.Tests
                 Form1.CurrentProject = null;
             }
         }
-
-        const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
-        static T F<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, Members | BindingFlags.DeclaredOnly);
-                if (f != null)
-                    return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(o.GetType().Name, name);
-        }
-
-        static object Call(object o, string method, params object[] args)
-        {
-            MethodInfo m = o.GetType().GetMethods(Members).First(x => x.Name == method && x.GetParameters().Length == args.Length);
-            try { return m.Invoke(o, args); }
-            catch (TargetInvocationException e) { throw e.InnerException; }
-        }
-
-        static void Click(object screen, string handler) { Call(screen, handler, screen, EventArgs.Empty); }
 
         static TreeNode Node(TreeView tv, string text)
         {

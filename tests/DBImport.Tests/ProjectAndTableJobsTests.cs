@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using DBImport.Classes;
 using DBImport.Controls;
 using Xunit;
+using static DBImport.Tests.TestApp;
 
 namespace DBImport.Tests
 {
@@ -16,39 +17,6 @@ namespace DBImport.Tests
     public class ProjectAndTableJobsTests
     {
         #region the program, its dialogs and the screens' members
-        // Answers the modal dialogs the handlers open (Mono's MessageBox form and file dialog), keeping their texts.
-        sealed class Modal : IDisposable
-        {
-            readonly Timer timer = new Timer { Interval = 100 };
-            public readonly List<string> Texts = new List<string>();
-            public readonly List<string> Captions = new List<string>();
-            public FileDialog Dialog;
-            public string SaveAs;
-
-            public Modal()
-            {
-                timer.Tick += delegate
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                        if (f.GetType().Name == "MessageBoxForm")
-                        {
-                            Texts.Add(F<string>(f, "msgbox_text"));
-                            Captions.Add(f.Text);
-                            var buttons = F<MessageBoxButtons>(f, "msgbox_buttons");
-                            f.DialogResult = buttons == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
-                        }
-                        else if (f.GetType().Name == "DialogForm" && Dialog != null)
-                        {
-                            F<ComboBox>(Dialog, "fileNameComboBox").Text = SaveAs;
-                            F<Button>(Dialog, "openSaveButton").PerformClick();
-                        }
-                };
-                timer.Start();
-            }
-
-            public void Dispose() { timer.Dispose(); }
-        }
-
         // The program started and shown; with tables, a project "Demo" created on the project screen and the
         // tables saved to it through uc_Base's save path, as the import screens save theirs.
         sealed class App : IDisposable
@@ -65,10 +33,8 @@ namespace DBImport.Tests
                 Modal = new Modal();
                 if (tables.Length == 0)
                     return;
+                TestApp.CreateProject(Form, "Demo");
                 var main = (uc_main)Form.CurrentControl;
-                F<ComboBox>(main, "cbProduct").SelectedIndex = 0;
-                F<TextBox>(main, "txtNewProjectName").Text = "Demo";
-                Click(main, "btNewProject_Click");
                 foreach (DataTable t in tables)
                 {
                     main.WorkingDataset = new DataSet();
@@ -111,34 +77,6 @@ namespace DBImport.Tests
                 Form1.CurrentProject = null;
                 Directory.Delete(appPath, true);
             }
-        }
-
-        const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
-        static T F<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, Members | BindingFlags.DeclaredOnly);
-                if (f != null)
-                    return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(o.GetType().Name, name);
-        }
-
-        static object Call(object o, string method, params object[] args)
-        {
-            MethodInfo m = o.GetType().GetMethods(Members).First(x => x.Name == method && x.GetParameters().Length == args.Length);
-            try { return m.Invoke(o, args); }
-            catch (TargetInvocationException e) { throw e.InnerException; }
-        }
-
-        static void Click(object screen, string handler) { Call(screen, handler, screen, EventArgs.Empty); }
-
-        static void Choose(Control screen, string combo, string item)
-        {
-            var c = F<ComboBox>(screen, combo);
-            c.SelectedItem = c.Items.Cast<object>().First(i => i.ToString() == item);
         }
 
         static DataTable Table(string name, string columns, params object[][] rows)
