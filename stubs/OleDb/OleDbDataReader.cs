@@ -63,6 +63,12 @@ namespace System.Data.OleDb
             return type;
         }
 
+        // a column of an expression (no declared type), which SQLite types by its value
+        internal bool IsExpression(int i)
+        {
+            return declared != null && declared[i].Length == 0;
+        }
+
         internal object GetValue(int i)
         {
             object value;

@@ -50,12 +50,12 @@ namespace DBImport.Tests
                 ds.Tables.Add(source);
                 Call(main, "AddDatasetToTables", ds, source.TableName, true, false, source.TableName + ".csv", "");
 
-                // what the server selector hands on, then what Update project does before its closing message
+                // what the server selector hands on, then Update project (its closing message answered)
                 var dest = Open<uc_selectDestDB>("selectDestinationDB");
                 dest.Step1Completed(Destination, "PayrollSample");
-                string chosen = F<TextBox>(dest, "txtbNewDB").Text;
-                Form1.CurrentProject.ChangeProjectDatabase(chosen, chosen);
-                Menu.ReloadMenu(4);
+                using (new Modal())
+                    Click(dest, "btUpdateProject_Click");
+                Assert.Equal(Form1.dm("destinationDB") + ": HOST\\SQL/PayrollSample", F<ToolStripStatusLabel>(Form, "sbDestinationDB").Text);
             }
 
             public uc_Menu Menu { get { return (uc_Menu)Form.pnMenu.Controls[0]; } }

@@ -646,7 +646,7 @@ namespace DBImport.Controls
         private void tvDB_AfterSelect(object sender, TreeViewEventArgs e)
         {
             OleDbConnection cn = null;
-            string sql = "Select * from " + e.Node.Text;
+            string sql = "Select * from [" + e.Node.Text + "]";
             this.WorkingDataset = GenericFunctions.LoadQueryResultsInDataset(sql, _connectionString, e.Node.Text, ref cn);
             this.dgRes.DataSource = this.WorkingDataset.Tables[0];
             this.panelData.Visible = true;

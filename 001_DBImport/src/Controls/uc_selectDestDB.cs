@@ -105,6 +105,7 @@ namespace DBImport.Controls
             MessageBox.Show(Form1.dm("updateCompleted"), Form1.dm("info"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 
             ((uc_Menu)((Form1)this.ParentForm).pnMenu.Controls[0]).ReloadMenu(4);
+            ((Form1)this.ParentForm).UpdateStatusBar();
 
         }
 
