@@ -274,9 +274,10 @@ namespace DBImport.Tests
         {
             using (var app = new App())
             {
-                string first = app.Input("jan.txt"), second = app.Input("feb.txt"), layout = app.Input("layout.xml");
+                string first = app.Input("jan.txt"), second = app.Input("feb.txt"), third = app.Input("mar.txt"), layout = app.Input("layout.xml");
                 File.WriteAllText(first, "0001Anna      Athens    \n0002Bob       Patra     \n");
                 File.WriteAllText(second, "0003Chris     Volos     \n");
+                File.WriteAllText(third, "0004Dora      Chania    \n");
                 var fl = app.Open("ImportFromFixedLength");
                 SubmitFixedLength(fl, first);
                 Assert.Empty(app.Modal.Texts);
@@ -292,26 +293,29 @@ namespace DBImport.Tests
                 string[] names = { "id", "name", "city" };
                 for (int i = 0; i < names.Length; i++)
                     fields.Rows[i]["Name"] = names[i];
+                F<CheckBox>(fl, "cbUseFileNameAsField").Checked = true;
                 ShowSelectedFields(fl);
                 Assert.Equal("Anna|Bob", Column((DataTable)F<DataGridView>(fl, "dgRes").DataSource, "name"));
                 Assert.True(File.Exists(Path.Combine(Form1.tmpPath, "MultipleFilesResults.tmp")));
                 Click(fl, "btnSaveFixedLengthFormat_Click");
                 Call(fl, "saveXMLFileDlg_FileOk", new SaveFileDialog { FileName = layout }, new CancelEventArgs());
 
-                // a new screen: the saved layout, and a second file read with the first
+                // a new screen: the saved layout, and two more files read with the first
                 fl = app.Open("ImportFromFixedLength");
                 SubmitFixedLength(fl, first);
                 Call(fl, "openXMLFileDlg_FileOk", new OpenFileDialog { FileName = layout }, new CancelEventArgs());
                 Assert.Equal("id|name|city", Column(F<DataSet>(fl, "gramDataset").Tables[0], "Name"));
                 ShowSelectedFields(fl);
-                Call(fl, "LoadMultipleFiles", (object)new[] { second });
+                app.Modal.SaveAs = "\"" + second + "\" \"" + third + "\"";
+                Click(fl, "btnMultipleFiles_Click");
                 Text(fl, "txtbTableName", "Staff");
                 Click(fl, "btAddToProject_Click");
 
                 DataTable staff = app.Table("Staff");
-                Assert.Equal("0001|0002|0003", Column(staff, "id"));
-                Assert.Equal("Anna|Bob|Chris", Column(staff, "name"));
-                Assert.Equal("Athens|Patra|Volos", Column(staff, "city"));
+                Assert.Equal("0001|0002|0003|0004", Column(staff, "id"));
+                Assert.Equal("Anna|Bob|Chris|Dora", Column(staff, "name"));
+                Assert.Equal("Athens|Patra|Volos|Chania", Column(staff, "city"));
+                Assert.Equal("jan|jan|feb|mar", Column(staff, Form1.dm("GramFile")));
             }
         }
 
@@ -337,6 +341,13 @@ namespace DBImport.Tests
                 fields.Rows[1]["Length"] = 10;
                 fields.Rows[1]["Name"] = "name";
                 Text(fl, "txtKeywordStartLine", "2");
+                // the keyword layout saved before any read, and loaded back
+                string layout = app.Input("keyed.flt");
+                app.Modal.SaveAs = layout;
+                Click(fl, "btnSaveFixedLengthFormat_Click");
+                app.Modal.SaveAs = layout;
+                Click(fl, "btnLoadFixedLengthFormat_Click");
+                Assert.Equal("KEY:|NAME:", Column(F<DataSet>(fl, "gramDataset").Tables[0], "Keyword"));
                 ShowSelectedFields(fl);
                 Text(fl, "txtbTableName", "Keyed");
                 Click(fl, "btAddToProject_Click");
@@ -376,6 +387,7 @@ namespace DBImport.Tests
                 Xlsx(feb, "Data", new[] { Row("id", "name"), Row(3, "Chris") });
                 var excel = app.Open("ImportFromExcel");
                 F<CheckBox>(excel, "chFirstLinesHeader").Checked = true;
+                F<CheckBox>(excel, "cbUseFileNameAsField").Checked = true;
                 Pick(excel, jan, feb);
                 Click(excel, "btnSubmitExcelFile_Click");
                 Assert.Equal(new[] { "Data$", "Data$%1", "Notes$", Form1.dm("Results") },
@@ -383,6 +395,7 @@ namespace DBImport.Tests
                 Text(excel, "txtbTableName", "Staff");
                 Click(excel, "btAddToProject_Click");
                 Assert.Equal("Anna|Bob|Chris", Column(app.Table("Staff"), "name"));
+                Assert.Equal("jan|jan|feb", Column(app.Table("Staff"), Form1.dm("GramFile")));
 
                 // the second file's sheet of the same name
                 Select(excel, "tvDB", "Data$%1");
@@ -425,21 +438,21 @@ namespace DBImport.Tests
             {
                 string file = app.Input("shop.mdb");
                 Sqlite(file, "create table customers(id integer, name text); insert into customers values (1, 'Anna'), (2, 'Bob');" +
-                    "create table orders(no integer, customer integer, amount real); insert into orders values (10, 2, 7.5);");
+                    "create table [order lines](no integer, customer integer, amount real); insert into [order lines] values (10, 2, 7.5);");
                 var access = app.Open("ImportFromAccess");
                 Text(access, "txtbSelectedFile", file);
                 Click(access, "btnSubmitAccessFile_Click");
-                Assert.Equal(new[] { "customers", "orders" }, F<TreeView>(access, "tvDB").Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(new[] { "customers", "order lines" }, F<TreeView>(access, "tvDB").Nodes.Cast<TreeNode>().Select(n => n.Text));
 
-                Select(access, "tvDB", "customers");
-                Text(access, "txtbTableName", "Customers");
+                Select(access, "tvDB", "order lines");
+                Text(access, "txtbTableName", "Lines");
                 Click(access, "btAddToProject_Click");
-                Text(access, "txtbSQL", "select o.no, c.name from orders o join customers c on c.id = o.customer");
+                Text(access, "txtbSQL", "select o.no, c.name from [order lines] o join customers c on c.id = o.customer");
                 Click(access, "btnSelectSQL_Click");
                 Text(access, "txtbTableName", "Orders");
                 Click(access, "btAddToProject_Click");
 
-                Assert.Equal("Anna|Bob", Column(app.Table("Customers"), "name"));
+                Assert.Equal("7.5", Column(app.Table("Lines"), "amount"));
                 Assert.Equal("Bob", Column(app.Table("Orders"), "name"));
             }
         }
@@ -449,7 +462,7 @@ namespace DBImport.Tests
         {
             using (var app = new App())
             {
-                app.Catalog("SRV1", "payroll", "create table employees(code integer, surname text, salary real);" +
+                app.Catalog("SRV1", "payroll", "create table employees(code integer, surname text, salary decimal(10, 2));" +
                     "insert into employees values (1, 'Papas', 1200.5), (2, 'Nikou', 980); create table departments(id integer);");
                 app.Catalog("SRV1", "archive", "create table old(x integer);");
                 var sql = app.Open("ImportFromSQL");
@@ -466,21 +479,22 @@ namespace DBImport.Tests
                 Select(sql, "tvDB", "employees");
                 Text(sql, "txtbTableName", "Employees");
                 Click(sql, "btAddToProject_Click");
-                Text(sql, "txtbSQL", "select surname from employees where salary > 1000");
+                // a computed column whose first value is whole keeps the later fractions
+                Text(sql, "txtbSQL", "select surname, sum(salary) as total from employees group by surname");
                 Click(sql, "btnSelectSQL_Click");
-                Text(sql, "txtbTableName", "WellPaid");
+                Text(sql, "txtbTableName", "Totals");
                 Click(sql, "btAddToProject_Click");
                 Assert.Equal("Papas|Nikou", Column(app.Table("Employees"), "surname"));
-                Assert.Equal("Papas", Column(app.Table("WellPaid"), "surname"));
+                Assert.Equal("980|1200.5", Column(app.Table("Totals"), "total"));
 
                 // opened again: the project's source and its saved queries, one of them run again
                 sql = app.Open("ImportFromSQL");
                 var queries = F<DataGridView>(sql, "dgQueries");
-                Assert.Equal(new[] { "Employees", "WellPaid" }, queries.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[Form1.dm("colDestinationTable")].Value));
+                Assert.Equal(new[] { "Employees", "Totals" }, queries.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[Form1.dm("colDestinationTable")].Value));
                 queries.ClearSelection();
                 queries.Rows[1].Selected = true;
                 Click(sql, "btnExecuteFromQueryList_Click");
-                Assert.Equal("Papas", Column(sql.WorkingDataset.Tables[0], "surname"));
+                Assert.Equal("Nikou|Papas", Column(sql.WorkingDataset.Tables[0], "surname"));
             }
         }
 

@@ -72,13 +72,12 @@ namespace DBImport.Tests
     }
 
     // Answers the modal dialogs the handlers open (Mono's MessageBox form and file dialog), keeping their texts:
-    // Yes or OK to a message; a file dialog gets SaveAs when Dialog is set, else it is cancelled.
+    // Yes or OK to a message; the next file dialog gets SaveAs (several files as "a" "b") when it is set, others are cancelled.
     public sealed class Modal : IDisposable
     {
         readonly Timer timer = new Timer { Interval = 100 };
         public readonly List<string> Texts = new List<string>();
         public readonly List<string> Captions = new List<string>();
-        public FileDialog Dialog;
         public string SaveAs;
 
         public Modal()
@@ -95,13 +94,15 @@ namespace DBImport.Tests
                     }
                     else if (f.GetType().Name == "DialogForm")
                     {
-                        if (Dialog == null)
+                        if (SaveAs == null)
                         {
                             f.DialogResult = DialogResult.Cancel;
                             continue;
                         }
-                        TestApp.F<ComboBox>(Dialog, "fileNameComboBox").Text = SaveAs;
-                        TestApp.F<Button>(Dialog, "openSaveButton").PerformClick();
+                        var dialog = TestApp.F<FileDialog>(f, "owner");
+                        TestApp.F<ComboBox>(dialog, "fileNameComboBox").Text = SaveAs;
+                        SaveAs = null;
+                        TestApp.F<Button>(dialog, "openSaveButton").PerformClick();
                     }
             };
             timer.Start();

@@ -511,12 +511,12 @@ namespace DBImport.Controls
                                 if (cbUseFileNameAsField.Checked)
                                 {
                                     // The file-name column is appended last and filled with the
-                                    // path between the last '\\' and the last '.':
+                                    // path between the last directory separator and the last '.':
                                     // "C:\data\jan.xlsx" gives "jan", "C:\d.v\jan" gives "jan"
-                                    // because the dot lies before the backslash, and a name
-                                    // without '\\' is used whole.
+                                    // because the dot lies before the separator, and a name
+                                    // without a separator is used whole.
                                     dt3.Columns.Add(Form1.dm("GramFile"), typeof(string));
-                                    int startMarkPos = openFileDialog1.FileNames[i].LastIndexOf('\\');
+                                    int startMarkPos = openFileDialog1.FileNames[i].LastIndexOf(Path.DirectorySeparatorChar);
                                     if (startMarkPos > -1)
                                     {
                                         int endMarkPos = openFileDialog1.FileNames[i].LastIndexOf('.');

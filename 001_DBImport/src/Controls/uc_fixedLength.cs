@@ -645,7 +645,7 @@ namespace DBImport.Controls
 												// the key has been found - close the previous record and start the new one
 												//close previous record
 												if(this.cbUseFileNameAsField.Checked) {
-													int idx = filename.LastIndexOf('\\');
+													int idx = filename.LastIndexOf(Path.DirectorySeparatorChar);
 													int endFileNameIdx = 0;
 													if(idx > -1) {
 														endFileNameIdx = filename.LastIndexOf('.');
@@ -721,7 +721,7 @@ namespace DBImport.Controls
 						// the key has been found - close the previous record and start the new one
 						//close previous record
 						if(this.cbUseFileNameAsField.Checked) {
-							int idx = filename.LastIndexOf('\\');
+							int idx = filename.LastIndexOf(Path.DirectorySeparatorChar);
 							int endFileNameIdx = 0;
 							if(idx > -1) {
 								endFileNameIdx = filename.LastIndexOf('.');
@@ -914,7 +914,7 @@ namespace DBImport.Controls
 									if(listIndex > 0){
 										//close previous record
 										if(this.cbUseFileNameAsField.Checked) {
-											idx = filename.LastIndexOf('\\');
+											idx = filename.LastIndexOf(Path.DirectorySeparatorChar);
 											if(idx > -1) {
 												endFileNameIdx = filename.LastIndexOf('.');
 												if(endFileNameIdx > idx) 
@@ -1357,8 +1357,13 @@ namespace DBImport.Controls
 					this.dgRes.DataSource = this.gramResultDataset.Tables[0];
 					this.dgRes.Refresh();
 					this.pnSelectFile.Enabled = false;
+					//	removing the tabs must not read the single file again over the results of all the files
+					this.dataGridsTabCtrl.SelectedIndexChanged -= new System.EventHandler(this.dataGridsTabCtrl_SelectedIndexChanged);
+					this.gramTabCtrl.SelectedIndexChanged -= new System.EventHandler(this.gramTabCtrl_SelectedIndexChanged);
 					this.dataGridsTabCtrl.TabPages.Remove(this.tabFileContents);
 					this.gramTabCtrl.TabPages.Remove(this.tabGramTable);
+					this.dataGridsTabCtrl.SelectedIndexChanged += new System.EventHandler(this.dataGridsTabCtrl_SelectedIndexChanged);
+					this.gramTabCtrl.SelectedIndexChanged += new System.EventHandler(this.gramTabCtrl_SelectedIndexChanged);
 					btnReloadDataset.Enabled = false;
 					btnOpenFixedLengthFormat.Enabled = false;
 					pnOffsets.Enabled = false;
@@ -1442,6 +1447,7 @@ namespace DBImport.Controls
 					if(this.gramDataset.Tables.Contains(csGramFinalRecordOffsetTable)){
 						this.cbGramType.SelectedIndexChanged -= new EventHandler(this.cbGramType_SelectedIndexChanged);
 						this.cbGramType.SelectedIndex = this.cbGramType.Items.IndexOf(this.gramKeywordType);
+						this.inCharGramMode = false;
 						this.pnKeywordStartEnd.BringToFront();
 						this.rtxtFileContents.ContextMenu = this.KeyGramContextMenu;
 						this.txtLine.Text = string.Empty;
@@ -1457,6 +1463,7 @@ namespace DBImport.Controls
 					}else{ // Character Gram
 						this.cbGramType.SelectedIndexChanged -= new EventHandler(this.cbGramType_SelectedIndexChanged);
 						this.cbGramType.SelectedIndex = this.cbGramType.Items.IndexOf(this.gramCharType);
+						this.inCharGramMode = true;
 						this.pnCharStartEnd.BringToFront();
 						this.rtxtFileContents.ContextMenu = this.CharGramContextMenu;
 						this.txtLine.Text = string.Empty;
@@ -1882,6 +1889,7 @@ namespace DBImport.Controls
 		}
 
 		private void cbGramType_SelectedIndexChanged(object sender, System.EventArgs e) {
+			this.inCharGramMode = this.cbGramType.SelectedIndex == this.cbGramType.Items.IndexOf(this.gramCharType);
 			if(this.cbGramType.SelectedIndex == this.cbGramType.Items.IndexOf(this.gramCharType)){
 				this.pnCharStartEnd.BringToFront();
 				this.rtxtFileContents.ContextMenu = this.CharGramContextMenu;
