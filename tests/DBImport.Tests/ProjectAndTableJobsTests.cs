@@ -240,7 +240,6 @@ namespace DBImport.Tests
 
                 Filter(screen, "Name", "o");
                 string csv = Path.Combine(Path.GetDirectoryName(Form1.projectFilePath.TrimEnd('/', '\\')), "people.csv");
-                app.Modal.Dialog = F<SaveFileDialog>(screen, "saveFileDialog1");
                 app.Modal.SaveAs = csv;
                 Click(screen, "btCSVExport_Click");
                 string all = Form1.dm("DBImport.Controls.uc_Base.SaveDatasetToFile.TableColAllEntries");
@@ -400,18 +399,40 @@ namespace DBImport.Tests
         #endregion
 
         #region Show log, show help
-        // this machine has nothing that opens a .log or .chm file (and no help.chm ships): the program says so
-        [Theory]
-        [InlineData("btnShowLog_Click", "Demo.log")]
-        [InlineData("btnShowHelp_Click", "help.chm")]
-        public void ShowLogAndShowHelp_SayWhenTheFileCannotBeOpened(string button, string file)
+        // an xdg-open first on the PATH that copies the file it is handed into its own folder
+        [Fact]
+        public void ShowLogAndShowHelp_HandTheFilesToXdgOpen_OrSayTheFileIsMissing()
         {
             using (var app = new App(People()))
             {
-                Click(app.Menu, button);
-                string text = Assert.Single(app.Modal.Texts);
-                Assert.StartsWith(Form1.dm("anErrorHasOccured"), text);
-                Assert.EndsWith(file, text);
+                string opened = Path.Combine(Data.VB.Vars.defaultAppPath, "opened"), path = Environment.GetEnvironmentVariable("PATH");
+                string script = Path.Combine(opened, "xdg-open"), help = Path.Combine(Data.VB.Vars.defaultAppPath, "service", "help.chm");
+                Directory.CreateDirectory(opened);
+                File.WriteAllText(script, "#!/bin/sh\ncp \"$1\" \"" + opened + "/$$\" && mv \"" + opened + "/$$\" \"" + opened + "/${1##*/}\"\n");
+                System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
+                Environment.SetEnvironmentVariable("PATH", opened + ":" + path);
+                try
+                {
+                    Click(app.Menu, "btnShowLog_Click");
+                    Click(app.Menu, "btnShowHelp_Click");
+                    for (int i = 0; i < 100 && !(File.Exists(Path.Combine(opened, "Demo.log")) && File.Exists(Path.Combine(opened, "help.chm"))); i++)
+                        System.Threading.Thread.Sleep(100);
+                    string log = File.ReadAllText(Path.Combine(Form1.CurrentProject.projectFolder, "Demo.log"));
+                    Assert.NotEmpty(log);
+                    Assert.Equal(log, File.ReadAllText(Path.Combine(opened, "Demo.log")));
+                    Assert.Equal(File.ReadAllBytes(help), File.ReadAllBytes(Path.Combine(opened, "help.chm")));
+                    Assert.Empty(app.Modal.Texts);
+
+                    File.Delete(help);
+                    Click(app.Menu, "btnShowHelp_Click");
+                    string text = Assert.Single(app.Modal.Texts);
+                    Assert.StartsWith(Form1.dm("anErrorHasOccured"), text);
+                    Assert.EndsWith("help.chm", text);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("PATH", path);
+                }
             }
         }
         #endregion

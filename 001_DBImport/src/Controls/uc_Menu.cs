@@ -552,6 +552,9 @@ namespace DBImport.Controls
             string helpFile = DBImport.Data.VB.Vars.defaultAppPath + "\\service\\help.chm";
             try
             {
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    XdgOpen(helpFile);
+                else
                 (new System.Diagnostics.Process
                 {
                     EnableRaisingEvents = false,
@@ -579,6 +582,9 @@ namespace DBImport.Controls
             p.StartInfo.FileName = logFile;
             try
             {
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    XdgOpen(logFile);
+                else
                 p.Start();
             }
             catch (Exception ex)
@@ -586,6 +592,17 @@ namespace DBImport.Controls
                 // nothing on this machine opens the log file
                 MessageBox.Show(Form1.dm("anErrorHasOccured") + Environment.NewLine + ex.Message + ": " + logFile, Form1.dm("error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+        }
+
+        /// <summary>
+        /// Mono's shell execute on Unix never reaches xdg-open: hand it the file, with '/' paths
+        /// </summary>
+        private static void XdgOpen(string file)
+        {
+            file = file.Replace('\\', '/');
+            if (!File.Exists(file))
+                throw new Win32Exception(2);
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdg-open", "\"" + file + "\"") { UseShellExecute = false });
         }
         #endregion
     }
