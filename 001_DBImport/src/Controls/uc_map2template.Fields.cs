@@ -259,8 +259,8 @@ namespace DBImport.Controls
 		/// <summary>
 		/// Import in DB / Export scripts: builds the rows of the template chosen in
 		/// cmbSelectExportTemplate from its mappings as ExportCsv does, runs the validation plug-in
-		/// defined for its destination table (plug-in folder, dbTableName + ".xml") on them, and
-		/// writes the rows with no error, with the plug-in's and the template's DDLs, into the
+		/// defined for its destination table (plug-in folder, product tag, dbTableName + ".xml") on
+		/// them, and writes the rows with no error, with the plug-in's and the template's DDLs, into the
 		/// destination database, or, where the product allows export to file, as a script to a file
 		/// the user picks. The template's batch command and the query after it run last. The report
 		/// lists the errors, the rows they concern, and how many rows were written.
@@ -367,9 +367,10 @@ namespace DBImport.Controls
 		}
 
 		/// <summary>
-		/// Runs the plug-in that the plug-in folder defines for the template's destination table,
-		/// with the plug-in panel shown, and adds its messages; null when there is none. Its row
-		/// numbers are those of ds; a message without a row concerns the whole run.
+		/// Runs the plug-in that the plug-in folder's subfolder of the product defines for the
+		/// template's destination table, with the plug-in panel shown, and adds its messages; null
+		/// when there is none. Its row numbers are those of ds; a message without a row concerns the
+		/// whole run.
 		/// </summary>
 		private c_PlugIn RunPlugIn(c_ctlReaderTemplate ctlr, DataSet ds, string connectionString, ArrayList messages)
 		{
@@ -379,7 +380,7 @@ namespace DBImport.Controls
 			Refresh();
 			try
 			{
-				string definition = Vars.defaultAppPath + Form1.pluginFilePath + ctlr.dbTableName + ".xml";
+				string definition = Vars.defaultAppPath + Form1.pluginFilePath + Path.Combine(Form1.CurrentProject.productTag.ToString(), ctlr.dbTableName + ".xml");
 				if (!File.Exists(definition))
 				{
 					return null;
