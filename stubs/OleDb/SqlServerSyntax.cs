@@ -5,8 +5,10 @@
 //                                                             Mono.Data.Sqlite keeps dates)
 //   if exists (q) select a [else if exists (q2) select b] [else select c]
 //                                  -> SELECT CASE WHEN EXISTS (q) THEN (select a) [WHEN ...] [ELSE (select c)] END
-// Batches with T-SQL variables (declare @x ...) are not run: they fail with OleDbException, as a server's
-// error would.
+//   declare @v type; select @v = e from ...; if @v is not null select @v else select x
+//                                  -> SELECT COALESCE((select e from ...), x)
+// Other batches with T-SQL variables (declare @x ...) are not run: they fail with OleDbException, as a
+// server's error would.
 using System.Globalization;
 using System.Text.RegularExpressions;
 
@@ -16,9 +18,13 @@ namespace System.Data.OleDb
     {
         internal static string Rewrite(string sql)
         {
+            sql = Regex.Replace(sql, @"convert\s*\(\s*datetime\s*,\s*'([^']*)'\s*,\s*103\s*\)", DateLiteral, RegexOptions.IgnoreCase);
+            Match variable = Regex.Match(sql, @"^\s*declare\s+@(\w+)\s+[^;]+;\s*select\s+@\1\s*=\s*([^;]+?)\s*;" +
+                @"\s*if\s+@\1\s+is\s+not\s+null\s+select\s+@\1\s+else\s+select\s+([^;]+?)\s*;?\s*$", RegexOptions.IgnoreCase);
+            if (variable.Success)
+                return "SELECT COALESCE((select " + variable.Groups[2].Value + "), " + variable.Groups[3].Value + ")";
             if (Regex.IsMatch(sql, @"\bdeclare\s+@", RegexOptions.IgnoreCase))
                 throw new OleDbException("T-SQL variables (DECLARE @...) are not supported by this database; the batch was not run.");
-            sql = Regex.Replace(sql, @"convert\s*\(\s*datetime\s*,\s*'([^']*)'\s*,\s*103\s*\)", DateLiteral, RegexOptions.IgnoreCase);
             string branches = IfExists(sql);
             if (branches != null)
                 return "SELECT CASE " + branches;

@@ -104,5 +104,21 @@ namespace DBImport.Tests
             Assert.Equal(new[] { "", "42", "43" }, t.Rows.Cast<DataRow>().Select(r => r["custid"].ToString()).ToArray());
             Assert.Equal("0", t.Rows[2]["vat"]);
         }
+
+        // The OleDb stand-in (compiled into the program and the plug-ins) runs the accounting plug-in's customer
+        // lookup, a batch with a variable, as one select.
+        [Theory]
+        [InlineData("94019245", 41)]
+        [InlineData("90000045", -1)]
+        public void StandIn_RunsTheDeclaredVariableLookup(string vat, int expected)
+        {
+            string conn = Catalog("create table cust (custid int primary key, vat int); insert into cust values (41, 94019245);");
+            string sql = "declare @custid int;\nselect @custid = custid from cust where vat = " + vat + ";\nif @custid is not null\n   select @custid\nelse \n   select -1\n";
+            object cn = Activator.CreateInstance(typeof(Form1).Assembly.GetType("System.Data.OleDb.OleDbConnection"), conn);
+            object cmd = Activator.CreateInstance(typeof(Form1).Assembly.GetType("System.Data.OleDb.OleDbCommand"), sql, cn);
+            TestApp.Call(cn, "Open");
+            Assert.Equal(expected, TestApp.Call(cmd, "ExecuteScalar"));
+            TestApp.Call(cn, "Close");
+        }
     }
 }
