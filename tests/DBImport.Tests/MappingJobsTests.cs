@@ -26,25 +26,25 @@ namespace DBImport.Tests
         const string Destination = @"Provider=sqloledb;Data Source=HOST\SQL;Initial Catalog=PayrollSample;User Id=sa;Password=pw;";
 
         #region the program, the sample catalog and the screens' members
-        // The program started and shown, the sample catalog created from its script, a project "Demo" created on
-        // the project screen with the table saved to it as the import screens save theirs, and the catalog chosen
-        // as the destination on the selectDestinationDB screen.
+        // The program started and shown, the product's sample catalog created from its script, a project "Demo" of
+        // the product created on the project screen with the table saved to it as the import screens save theirs, and
+        // the catalog chosen as the destination on the selectDestinationDB screen.
         sealed class App : IDisposable
         {
             public readonly Form1 Form;
             readonly string catalog;
 
-            public App(DataTable source)
+            public App(DataTable source, string product = "Payroll v1.0", string sample = "PayrollSample")
             {
                 Form1.CurrentProject = null;
                 string appPath;
                 Form = TestApp.Start(out appPath);
                 Form.Show();
-                catalog = Path.Combine(appPath, "sqlserver", "HOST_SQL", "PayrollSample.sqlite");
+                catalog = Path.Combine(appPath, "sqlserver", "HOST_SQL", sample + ".sqlite");
                 Directory.CreateDirectory(Path.GetDirectoryName(catalog));
-                Sql(File.ReadAllText(Path.Combine(appPath, "service", "samples", "PayrollSample.sql")));
+                Sql(File.ReadAllText(Path.Combine(appPath, "service", "samples", sample + ".sql")));
 
-                TestApp.CreateProject(Form, "Demo");
+                TestApp.CreateProject(Form, "Demo", product);
                 var main = (uc_main)Form.CurrentControl;
                 var ds = new DataSet();
                 ds.Tables.Add(source);
@@ -52,7 +52,7 @@ namespace DBImport.Tests
 
                 // what the server selector hands on, then what Update project does before its closing message
                 var dest = Open<uc_selectDestDB>("selectDestinationDB");
-                dest.Step1Completed(Destination, "PayrollSample");
+                dest.Step1Completed(Destination.Replace("PayrollSample", sample), sample);
                 string chosen = F<TextBox>(dest, "txtbNewDB").Text;
                 Form1.CurrentProject.ChangeProjectDatabase(chosen, chosen);
                 Menu.ReloadMenu(4);
@@ -244,6 +244,38 @@ namespace DBImport.Tests
                 Assert.Equal(new[] { "cmp|2" }, app.Rows("select * from counters"));
                 string[] report = F<TreeView>(map, "tvReport").Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
                 Assert.Contains(Form1.dm("error") + ": " + Form1.dm("Line") + " 3 - Βρέθηκε μη έγκυρο ΑΦΜ. Η εγγραφή θα καταχωρηθεί στη βάση με κενό ΑΦΜ.", report);
+                Assert.Equal(Form1.dm("uc_map2template.ImportIndb.Result", "2"), report.Last());
+            }
+        }
+
+        [Fact]
+        public void ImportInDb_OfTheAccountingProduct_LeavesOutAVatAlreadyInCust_AndNumbersTheNewCustomersFromTheCounter()
+        {
+            var customers = new DataTable("customers");
+            customers.Columns.Add("eponymia");
+            customers.Columns.Add("afm");
+            foreach (string r in new[] { "Alpha AE|094019245", "Beta EE|090000045", "Gamma OE|123456789" })
+                customers.Rows.Add(r.Split('|'));
+            using (var app = new App(customers, "Accounting v1.0", "AccountingSample"))
+            {
+                var map = app.OpenMapping();
+                Select(map, "tvSource", "customers");
+                Select(map, "tvDestination", "Customers");
+                Click(map, "btnMapTables_Click");
+                MapField(map, "eponymia", "Customer name");
+                MapField(map, "afm", "VAT number");
+                Click(map, "btnSaveChanges_Click");
+                ChooseTemplate(map, "Customers");
+
+                Click(map, "bntImportIndb_Click");
+
+                // the accounting plug-in numbered the new customers from GCNT; the template's PostDDL moved the counter on
+                Assert.Equal(new[] { "1|ALPHA AE|94019245", "2|EPSILON OE|87654320", "3|Beta EE|90000045", "4|Gamma OE|0" },
+                    app.Rows("select custid, name, vat from cust order by custid"));
+                Assert.Equal(new[] { "CUSTID|4" }, app.Rows("select * from gcnt"));
+                string[] report = F<TreeView>(map, "tvReport").Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+                Assert.Contains(Form1.dm("error") + ": " + Form1.dm("Line") + " 1 - Το ΑΦΜ υπάρχει ήδη στον σχετικό πίνακα στη βάση.", report);
+                Assert.Contains(Form1.dm("warning") + ": " + Form1.dm("Line") + " 3 - Έγινε αλλαγή λανθασμένου ΑΦΜ σε μηδενικό ΑΦΜ.", report);
                 Assert.Equal(Form1.dm("uc_map2template.ImportIndb.Result", "2"), report.Last());
             }
         }

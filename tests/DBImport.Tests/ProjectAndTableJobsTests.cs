@@ -127,9 +127,9 @@ namespace DBImport.Tests
             {
                 var main = (uc_main)app.Form.CurrentControl;
                 var product = F<ComboBox>(main, "cbProduct");
-                Assert.Equal(new[] { "Payroll v1.0" }, product.Items.Cast<object>().Select(i => i.ToString()));
+                Assert.Equal(new[] { "Accounting v1.0", "Payroll v1.0" }, product.Items.Cast<object>().Select(i => i.ToString()).OrderBy(i => i));
 
-                product.SelectedIndex = 0;
+                Choose(main, "cbProduct", "Payroll v1.0");
                 Click(main, "btNewProject_Click");
                 Assert.Equal(new[] { Form1.dm("YouFillTheNewProjectName") }, app.Modal.Texts);
                 Assert.Null(Form1.CurrentProject);

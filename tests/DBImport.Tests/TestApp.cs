@@ -32,11 +32,12 @@ namespace DBImport.Tests
             foreach (var d in Directory.GetDirectories(from)) Copy(d, Path.Combine(to, Path.GetFileName(d)));
         }
 
-        // a new project of the first product, created on the project screen the program starts with
-        public static void CreateProject(Form1 form, string name)
+        // a new project of the given product (Payroll when none is given), created on the project screen the program
+        // starts with
+        public static void CreateProject(Form1 form, string name, string product = "Payroll v1.0")
         {
             var main = (uc_main)form.CurrentControl;
-            F<ComboBox>(main, "cbProduct").SelectedIndex = 0;
+            Choose(main, "cbProduct", product);
             F<TextBox>(main, "txtNewProjectName").Text = name;
             Click(main, "btNewProject_Click");
             Assert.NotNull(Form1.CurrentProject);
