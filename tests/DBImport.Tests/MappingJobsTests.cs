@@ -288,7 +288,8 @@ namespace DBImport.Tests
                 var screen = app.Open<uc_template>("EditTemplate");
                 Click(screen, "btAddToProject_Click");
                 var templates = F<TreeView>(screen, "tvDestination");
-                Assert.Equal(new[] { "Companies", "Shift legends" }, templates.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(n => n));
+                Assert.Equal(new[] { "Administrations", "Companies", "Employees", "Freelancers", "Freelancers per company", "Leave", "Payroll periods",
+                    "Shift legends", "Sub-administrations" }, templates.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(n => n));
 
                 templates.SelectedNode = Node(templates, "Companies");
 
