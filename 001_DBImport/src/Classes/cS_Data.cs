@@ -345,7 +345,7 @@ namespace DBImport.Classes
 			{
 				string cmdtoinsert = "";
 				IDictionaryEnumerator CurEnum=HashofCmdifFields.GetEnumerator();
-				while (CurEnum.MoveNext())
+				while (!rows2Exclude.ContainsKey(l) && CurEnum.MoveNext())
 				{
 					cmdtoinsert +=CurEnum.Value.ToString();
 					for (int cnt = 0; cnt < colN; cnt++)
