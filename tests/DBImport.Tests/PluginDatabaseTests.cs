@@ -5,6 +5,7 @@ using System.Collections;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Mono.Data.Sqlite;
 using PluginInterfaceNS;
 using Xunit;
@@ -105,20 +106,61 @@ namespace DBImport.Tests
             Assert.Equal("0", t.Rows[2]["vat"]);
         }
 
-        // The OleDb stand-in (compiled into the program and the plug-ins) runs the accounting plug-in's customer
-        // lookup, a batch with a variable, as one select.
-        [Theory]
-        [InlineData("94019245", 41)]
-        [InlineData("90000045", -1)]
-        public void StandIn_RunsTheDeclaredVariableLookup(string vat, int expected)
+        // The OleDb stand-in (compiled into the program and the plug-ins) runs the plug-ins' T-SQL batches, read from
+        // their constants and filled as the plug-ins fill them, as SQL Server would.
+        [Fact]
+        public void StandIn_RunsThePlugInsTSqlBatches()
         {
-            string conn = Catalog("create table cust (custid int primary key, vat int); insert into cust values (41, 94019245);");
-            string sql = "declare @custid int;\nselect @custid = custid from cust where vat = " + vat + ";\nif @custid is not null\n   select @custid\nelse \n   select -1\n";
-            object cn = Activator.CreateInstance(typeof(Form1).Assembly.GetType("System.Data.OleDb.OleDbConnection"), conn);
-            object cmd = Activator.CreateInstance(typeof(Form1).Assembly.GetType("System.Data.OleDb.OleDbCommand"), sql, cn);
-            TestApp.Call(cn, "Open");
-            Assert.Equal(expected, TestApp.Call(cmd, "ExecuteScalar"));
-            TestApp.Call(cn, "Close");
+            string conn = Catalog(
+                "create table cust (custid int primary key, vat int); insert into cust values (41, 94019245);" +
+                "create table ACCT (cmpcode int, lcode varchar(20)); insert into ACCT values (1, '40.01');" +
+                "create table administration (id_admin int); create table administration_sub (id_admins int);" +
+                "insert into administration_sub values (3), (5);" +
+                "create table dn_kad (id_kad int, descr text); insert into dn_kad values (10, 'Bakery');" +
+                "create table dn_kad_extra (id_kad int, descr text); insert into dn_kad_extra values (11, 'Kiosk');" +
+                "create table dn_eid (id_eid int, descr text); insert into dn_eid values (20, 'Baker');" +
+                "create table dn_eid_extra (id_eid int, descr text); insert into dn_eid_extra values (25, 'Helper');" +
+                "create table dn_kadeidkpk (id_kad int, id_eid int, id_kpk int); insert into dn_kadeidkpk values (10, 20, 30);" +
+                "create table employee (id_emp int, code text, hrdate datetime, frdate datetime, active_card int);" +
+                "insert into employee values (1, 'E1', '2009-01-01 00:00:00', '2010-02-10 00:00:00', 0), (2, 'E1', '2010-03-01 00:00:00', null, 1);" +
+                "create table periodoi_data (id_emp int, id_cmp int, cod_ypokat text, xrisi int, id_periodos int);" +
+                "insert into periodoi_data values (1, 1, '0000', 0, 0), (2, 1, '0000', 0, 0);");
+            Func<Type, string, string, object[], object> scalar = (plugin, constant, fills, parameters) =>
+            {
+                string sql = (string)plugin.GetField(constant, BindingFlags.NonPublic | BindingFlags.Static).GetRawConstantValue();
+                foreach (var fill in fills.Split('|').Where(f => f.Length > 0))
+                    sql = sql.Replace(fill.Split('=')[0], fill.Split('=')[1]);
+                object cn = Activator.CreateInstance(typeof(Form1).Assembly.GetType("System.Data.OleDb.OleDbConnection"), conn);
+                object cmd = Activator.CreateInstance(typeof(Form1).Assembly.GetType("System.Data.OleDb.OleDbCommand"), sql, cn);
+                object values = TestApp.Call(cmd, "get_Parameters");
+                foreach (object value in parameters)
+                    TestApp.Call(values, "AddWithValue", "?", value);
+                TestApp.Call(cn, "Open");
+                try { return TestApp.Call(cmd, "ExecuteScalar"); }
+                finally { TestApp.Call(cn, "Close"); }
+            };
+            Type pay = typeof(payroll::PluginNS.Validation), acc = typeof(accounting::PluginNS.Validation);
+            const string emp = "{id_cmp}=1|{cod_ypokat}=0000|{xrisi}=2010|{id_periodos}=2|";
+
+            Assert.Equal(41, scalar(acc, "csGetCustIDFromVAT", "{VAT}=94019245", new object[0]));
+            Assert.Equal(-1, scalar(acc, "csGetCustIDFromVAT", "{VAT}=90000045", new object[0]));
+            Assert.Equal(1, scalar(acc, "csIsThereSameLCODEPlanTypeInDB", "{TABLE}=ACCT|{LEN}=5", new object[] { 1, "40" }));
+            Assert.Equal(0, scalar(acc, "csIsThereSameLCODEPlanTypeInDB", "{TABLE}=ACCT|{LEN}=5", new object[] { 1, "50" }));
+            Assert.Equal(1, scalar(pay, "csGetNextAdministration_IdAdmin", "", new object[0]));
+            Assert.Equal(6, scalar(pay, "csGetNextAdministrationSub_IdAdmin", "", new object[0]));
+            Assert.Equal(30, scalar(pay, "csGetPaketoKalipsisCode", "{id_kad}=10|{id_eid}=20", new object[0]));
+            Assert.Equal(-1, scalar(pay, "csGetPaketoKalipsisCode", "{id_kad}=10|{id_eid}=21", new object[0]));
+            Assert.Equal(10, scalar(pay, "csCheckIfKADDescrExists", "{kad_descr}=Bakery", new object[0]));
+            Assert.Equal(11, scalar(pay, "csCheckIfKADDescrExists", "{kad_descr}=Kiosk", new object[0]));
+            Assert.Equal(-1, scalar(pay, "csCheckIfKADDescrExists", "{kad_descr}=Cafe", new object[0]));
+            Assert.Equal(2, scalar(pay, "csSelectEmpIDSQLQueryFromCode", emp + "{code}=E1", new object[0]));
+            Assert.Equal(-1, scalar(pay, "csSelectEmpIDSQLQueryFromCode", emp + "{code}=E9", new object[0]));
+            Assert.Equal(1, scalar(pay, "csSelectEmpIDSQLQueryFromCodeHRDateFRdate", emp + "{code}=E1|{periodos_date}=2010-02-20", new object[0]));
+            Assert.Equal(2, scalar(pay, "csSelectEmpIDSQLQueryFromCodeHRDateFRdate", emp + "{code}=E1|{periodos_date}=2010-03-20", new object[0]));
+            Assert.Equal(-1, scalar(pay, "csSelectEmpIDSQLQueryFromCodeHRDateFRdate", emp + "{code}=E9|{periodos_date}=2010-03-20", new object[0]));
+            Assert.Equal(1, scalar(pay, "csIsEIDValidForCMPKAD", "{id_kad}=10|{id_eid}=20", new object[0]));
+            Assert.Equal(1, scalar(pay, "csIsEIDValidForCMPKAD", "{id_kad}=10|{id_eid}=25", new object[0]));
+            Assert.Equal(-1, scalar(pay, "csIsEIDValidForCMPKAD", "{id_kad}=10|{id_eid}=21", new object[0]));
         }
     }
 }
