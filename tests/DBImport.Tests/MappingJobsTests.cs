@@ -27,14 +27,14 @@ namespace DBImport.Tests
 
         #region the program, the sample catalog and the screens' members
         // The program started and shown, the product's sample catalog created from its script, a project "Demo" of
-        // the product created on the project screen with the table saved to it as the import screens save theirs, and
+        // the product created on the project screen with the tables saved to it as the import screens save theirs, and
         // the catalog chosen as the destination on the selectDestinationDB screen.
         sealed class App : IDisposable
         {
             public readonly Form1 Form;
             readonly string catalog;
 
-            public App(DataTable source, string product = "Payroll v1.0", string sample = "PayrollSample")
+            public App(DataTable source, string product = "Payroll v1.0", string sample = "PayrollSample", params DataTable[] more)
             {
                 Form1.CurrentProject = null;
                 string appPath;
@@ -46,9 +46,12 @@ namespace DBImport.Tests
 
                 TestApp.CreateProject(Form, "Demo", product);
                 var main = (uc_main)Form.CurrentControl;
-                var ds = new DataSet();
-                ds.Tables.Add(source);
-                Call(main, "AddDatasetToTables", ds, source.TableName, true, false, source.TableName + ".csv", "");
+                foreach (DataTable table in new[] { source }.Concat(more))
+                {
+                    var ds = new DataSet();
+                    ds.Tables.Add(table);
+                    Call(main, "AddDatasetToTables", ds, table.TableName, true, false, table.TableName + ".csv", "");
+                }
 
                 // what the server selector hands on, then Update project (its closing message answered)
                 var dest = Open<uc_selectDestDB>("selectDestinationDB");
@@ -276,6 +279,74 @@ namespace DBImport.Tests
                 string[] report = F<TreeView>(map, "tvReport").Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
                 Assert.Contains(Form1.dm("error") + ": " + Form1.dm("Line") + " 1 - Το ΑΦΜ υπάρχει ήδη στον σχετικό πίνακα στη βάση.", report);
                 Assert.Contains(Form1.dm("warning") + ": " + Form1.dm("Line") + " 3 - Έγινε αλλαγή λανθασμένου ΑΦΜ σε μηδενικό ΑΦΜ.", report);
+                Assert.Equal(Form1.dm("uc_map2template.ImportIndb.Result", "2"), report.Last());
+            }
+        }
+
+        // a source table of the given columns, one row per "a|b|..."
+        static DataTable Source(string name, string columns, params string[] rows)
+        {
+            var t = new DataTable(name);
+            foreach (string c in columns.Split(','))
+                t.Columns.Add(c);
+            foreach (string r in rows)
+                t.Rows.Add(r.Split('|'));
+            return t;
+        }
+
+        [Fact]
+        public void ImportInDb_OfEmployeesThenOfTheirPeriods_RegistersTheEmployees_AndFindsThemByCodeForTheirPeriods()
+        {
+            var employees = Source("employees", "kodikos,eponymo,onoma,afm,etaireia,proslipsi",
+                "101|PAPADOPOULOS|GIORGOS|094019245|1|2010-03-15", "102|NIKOLAOU|MARIA|123456789|1|2011-01-10",
+                "103|GEORGIOU|ELENI|090000045|9|2012-05-02", "104|ANTONIOU|NIKOS|090000045|1|2010-13-45");
+            var periods = Source("periods", "kodikos,etaireia,etos,minas,imerominia,mikta,kratiseis,fmy,eisfora,pliroteo,imeres",
+                "101|1|2010|3|2010-03-31|1000|160|50|0|790|25", "102|1|2011|1|2011-01-31|900|144|40|0|716|25",
+                "999|1|2011|1|2011-01-31|800|128|30|0|642|25");
+            using (var app = new App(employees, "Payroll v1.0", "PayrollSample", periods))
+            {
+                app.Sql("insert into cmp (id_cmp, name, vat, is_main, cod_ypokat) values (1, 'Alpha AE', 94019245, 1, '0000');" +
+                    "insert into cmp_ypokat (id_cmp, cod_ypokat, descr) values (1, '0000', 'ΚΕΝΤΡΙΚΟ');");
+                var map = app.OpenMapping();
+                Select(map, "tvSource", "employees");
+                Select(map, "tvDestination", "Employees");
+                Click(map, "btnMapTables_Click");
+                foreach (var m in new[] { "kodikos=Employee code", "eponymo=Surname", "onoma=First name", "afm=VAT number",
+                    "etaireia=Company number (id_cmp)", "proslipsi=Hire date" })
+                    MapField(map, m.Split('=')[0], m.Split('=')[1]);
+                Click(map, "btnSaveChanges_Click");
+                ChooseTemplate(map, "Employees");
+
+                Click(map, "bntImportIndb_Click");
+
+                // the invalid VAT number written empty, the employees of an unknown company or an invalid hire date left out;
+                // AfterDDL registered the others
+                Assert.Equal(new[] { "1|101|PAPADOPOULOS|094019245|1|0000|2010-03-15|1", "2|102|NIKOLAOU||1|0000|2011-01-10|1" },
+                    app.Rows("select id_emp, code, surname, vat, id_cmp, cod_ypokat, date(hrdate), isactive from employee"));
+                Assert.Equal(new[] { "1|1|0000|0|0", "2|1|0000|0|0" }, app.Rows("select id_emp, id_cmp, cod_ypokat, xrisi, id_periodos from periodoi_data"));
+                string[] report = F<TreeView>(map, "tvReport").Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+                Assert.Contains(Form1.dm("warning") + ": " + Form1.dm("Line") + " 2 - Βρέθηκε μη έγκυρο ΑΦΜ. Η εγγραφή θα καταχωρηθεί στη βάση με κενό ΑΦΜ.", report);
+                Assert.Contains(Form1.dm("error") + ": " + Form1.dm("Line") + " 3 - Η εταιρία που αντιστοιχίστηκε στην εγγραφή δεν υπάρχει στη βάση. Η εγγραφή δεν θα καταχωρηθεί στη βάση.", report);
+                Assert.Contains(Form1.dm("error") + ": " + Form1.dm("Line") + " 4 - Βρέθηκε μη αποδεκτή ημερομηνία '2010-13-45' για το υποχρεωτικό πεδίο 'ΗΜ.ΠΡΟΣΛΗΨΗΣ'. Η εγγραφή δεν θα καταχωρηθεί στη βάση.", report);
+                Assert.Equal(Form1.dm("uc_map2template.ImportIndb.Result", "2"), report.Last());
+
+                Select(map, "tvSource", "periods");
+                Select(map, "tvDestination", "Payroll periods");
+                Click(map, "btnMapTables_Click");
+                foreach (var m in new[] { "kodikos=Employee code", "etaireia=Company number (id_cmp)", "etos=Year", "minas=Period (1 to 12 for the months)",
+                    "imerominia=Payroll date", "mikta=Gross earnings", "kratiseis=Employee social insurance deductions", "fmy=Income tax withheld",
+                    "eisfora=Solidarity contribution", "pliroteo=Net pay", "imeres=Insurance days" })
+                    MapField(map, m.Split('=')[0], m.Split('=')[1]);
+                Click(map, "btnSaveChanges_Click");
+                ChooseTemplate(map, "Payroll periods");
+
+                Click(map, "bntImportIndb_Click");
+
+                // each period written with its employee's id_emp and marked imported (AfterDDL); the unknown code left out
+                Assert.Equal(new[] { "1|2010|3|2010-03-31|1000|790|1", "2|2011|1|2011-01-31|900|716|1" },
+                    app.Rows("select id_emp, xrisi, id_periodos, date(periodos_date), m_apodoxes, pliroteo, ek_met from periodoi_data where xrisi > 0"));
+                report = F<TreeView>(map, "tvReport").Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+                Assert.Contains(Form1.dm("error") + ": " + Form1.dm("Line") + " 3 - Ο εργαζόμενος με κωδικό '999' δεν εργάζεται στο υποκατάστημα με κωδικό '0000' της εταιρίας που δόθηκε. Η περίοδος δεν θα καταχωρηθεί στη βάση.", report);
                 Assert.Equal(Form1.dm("uc_map2template.ImportIndb.Result", "2"), report.Last());
             }
         }
