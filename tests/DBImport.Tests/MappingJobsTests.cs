@@ -131,12 +131,7 @@ namespace DBImport.Tests
 
         static DataTable Companies(params string[] rows)
         {
-            var t = new DataTable("companies");
-            foreach (string c in "eponymia,afm,kentriko,kodikos,perigrafi,morfi".Split(','))
-                t.Columns.Add(c);
-            foreach (string r in rows)
-                t.Rows.Add(r.Split('|'));
-            return t;
+            return Source("companies", "eponymia,afm,kentriko,kodikos,perigrafi,morfi", rows);
         }
 
         // the mapped template in the export combo, as the user picks it
@@ -254,11 +249,7 @@ namespace DBImport.Tests
         [Fact]
         public void ImportInDb_OfTheAccountingProduct_LeavesOutAVatAlreadyInCust_AndNumbersTheNewCustomersFromTheCounter()
         {
-            var customers = new DataTable("customers");
-            customers.Columns.Add("eponymia");
-            customers.Columns.Add("afm");
-            foreach (string r in new[] { "Alpha AE|094019245", "Beta EE|090000045", "Gamma OE|123456789" })
-                customers.Rows.Add(r.Split('|'));
+            var customers = Source("customers", "eponymia,afm", "Alpha AE|094019245", "Beta EE|090000045", "Gamma OE|123456789");
             using (var app = new App(customers, "Accounting v1.0", "AccountingSample"))
             {
                 var map = app.OpenMapping();
