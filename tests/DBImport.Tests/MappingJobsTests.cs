@@ -141,6 +141,21 @@ namespace DBImport.Tests
             combo.SelectedItem = combo.Items.Cast<ComboBoxItem>().First(i => i.Contents == template);
             return (c_ctlReaderTemplate)((ComboBoxItem)combo.SelectedItem).Tag;
         }
+
+        // the source table mapped onto the template with its "sourceField=templateField" pairs, saved, chosen and
+        // imported in the database; the report's lines
+        static string[] MapAndImport(uc_map2template map, string source, string template, params string[] fields)
+        {
+            Select(map, "tvSource", source);
+            Select(map, "tvDestination", template);
+            Click(map, "btnMapTables_Click");
+            foreach (var m in fields)
+                MapField(map, m.Split('=')[0], m.Split('=')[1]);
+            Click(map, "btnSaveChanges_Click");
+            ChooseTemplate(map, template);
+            Click(map, "bntImportIndb_Click");
+            return F<TreeView>(map, "tvReport").Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+        }
         #endregion
 
         [Fact]
@@ -252,22 +267,12 @@ namespace DBImport.Tests
             var customers = Source("customers", "eponymia,afm", "Alpha AE|094019245", "Beta EE|090000045", "Gamma OE|123456789");
             using (var app = new App(customers, "Accounting v1.0", "AccountingSample"))
             {
-                var map = app.OpenMapping();
-                Select(map, "tvSource", "customers");
-                Select(map, "tvDestination", "Customers");
-                Click(map, "btnMapTables_Click");
-                MapField(map, "eponymia", "Customer name");
-                MapField(map, "afm", "VAT number");
-                Click(map, "btnSaveChanges_Click");
-                ChooseTemplate(map, "Customers");
-
-                Click(map, "bntImportIndb_Click");
+                string[] report = MapAndImport(app.OpenMapping(), "customers", "Customers", "eponymia=Customer name", "afm=VAT number");
 
                 // the accounting plug-in numbered the new customers from GCNT; the template's PostDDL moved the counter on
                 Assert.Equal(new[] { "1|ALPHA AE|94019245", "2|EPSILON OE|87654320", "3|Beta EE|90000045", "4|Gamma OE|0" },
                     app.Rows("select custid, name, vat from cust order by custid"));
                 Assert.Equal(new[] { "CUSTID|4" }, app.Rows("select * from gcnt"));
-                string[] report = F<TreeView>(map, "tvReport").Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
                 Assert.Contains(Form1.dm("error") + ": " + Form1.dm("Line") + " 1 - Το ΑΦΜ υπάρχει ήδη στον σχετικό πίνακα στη βάση.", report);
                 Assert.Contains(Form1.dm("warning") + ": " + Form1.dm("Line") + " 3 - Έγινε αλλαγή λανθασμένου ΑΦΜ σε μηδενικό ΑΦΜ.", report);
                 Assert.Equal(Form1.dm("uc_map2template.ImportIndb.Result", "2"), report.Last());
@@ -299,44 +304,27 @@ namespace DBImport.Tests
                 app.Sql("insert into cmp (id_cmp, name, vat, is_main, cod_ypokat) values (1, 'Alpha AE', 94019245, 1, '0000');" +
                     "insert into cmp_ypokat (id_cmp, cod_ypokat, descr) values (1, '0000', 'ΚΕΝΤΡΙΚΟ');");
                 var map = app.OpenMapping();
-                Select(map, "tvSource", "employees");
-                Select(map, "tvDestination", "Employees");
-                Click(map, "btnMapTables_Click");
-                foreach (var m in new[] { "kodikos=Employee code", "eponymo=Surname", "onoma=First name", "afm=VAT number",
-                    "etaireia=Company number (id_cmp)", "proslipsi=Hire date" })
-                    MapField(map, m.Split('=')[0], m.Split('=')[1]);
-                Click(map, "btnSaveChanges_Click");
-                ChooseTemplate(map, "Employees");
-
-                Click(map, "bntImportIndb_Click");
+                string[] report = MapAndImport(map, "employees", "Employees", "kodikos=Employee code", "eponymo=Surname", "onoma=First name",
+                    "afm=VAT number", "etaireia=Company number (id_cmp)", "proslipsi=Hire date");
 
                 // the invalid VAT number written empty, the employees of an unknown company or an invalid hire date left out;
                 // AfterDDL registered the others
                 Assert.Equal(new[] { "1|101|PAPADOPOULOS|094019245|1|0000|2010-03-15|1", "2|102|NIKOLAOU||1|0000|2011-01-10|1" },
                     app.Rows("select id_emp, code, surname, vat, id_cmp, cod_ypokat, date(hrdate), isactive from employee"));
                 Assert.Equal(new[] { "1|1|0000|0|0", "2|1|0000|0|0" }, app.Rows("select id_emp, id_cmp, cod_ypokat, xrisi, id_periodos from periodoi_data"));
-                string[] report = F<TreeView>(map, "tvReport").Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
                 Assert.Contains(Form1.dm("warning") + ": " + Form1.dm("Line") + " 2 - Βρέθηκε μη έγκυρο ΑΦΜ. Η εγγραφή θα καταχωρηθεί στη βάση με κενό ΑΦΜ.", report);
                 Assert.Contains(Form1.dm("error") + ": " + Form1.dm("Line") + " 3 - Η εταιρία που αντιστοιχίστηκε στην εγγραφή δεν υπάρχει στη βάση. Η εγγραφή δεν θα καταχωρηθεί στη βάση.", report);
                 Assert.Contains(Form1.dm("error") + ": " + Form1.dm("Line") + " 4 - Βρέθηκε μη αποδεκτή ημερομηνία '2010-13-45' για το υποχρεωτικό πεδίο 'ΗΜ.ΠΡΟΣΛΗΨΗΣ'. Η εγγραφή δεν θα καταχωρηθεί στη βάση.", report);
                 Assert.Equal(Form1.dm("uc_map2template.ImportIndb.Result", "2"), report.Last());
 
-                Select(map, "tvSource", "periods");
-                Select(map, "tvDestination", "Payroll periods");
-                Click(map, "btnMapTables_Click");
-                foreach (var m in new[] { "kodikos=Employee code", "etaireia=Company number (id_cmp)", "etos=Year", "minas=Period (1 to 12 for the months)",
-                    "imerominia=Payroll date", "mikta=Gross earnings", "kratiseis=Employee social insurance deductions", "fmy=Income tax withheld",
-                    "eisfora=Solidarity contribution", "pliroteo=Net pay", "imeres=Insurance days" })
-                    MapField(map, m.Split('=')[0], m.Split('=')[1]);
-                Click(map, "btnSaveChanges_Click");
-                ChooseTemplate(map, "Payroll periods");
-
-                Click(map, "bntImportIndb_Click");
+                report = MapAndImport(map, "periods", "Payroll periods", "kodikos=Employee code", "etaireia=Company number (id_cmp)", "etos=Year",
+                    "minas=Period (1 to 12 for the months)", "imerominia=Payroll date", "mikta=Gross earnings",
+                    "kratiseis=Employee social insurance deductions", "fmy=Income tax withheld", "eisfora=Solidarity contribution",
+                    "pliroteo=Net pay", "imeres=Insurance days");
 
                 // each period written with its employee's id_emp and marked imported (AfterDDL); the unknown code left out
                 Assert.Equal(new[] { "1|2010|3|2010-03-31|1000|790|1", "2|2011|1|2011-01-31|900|716|1" },
                     app.Rows("select id_emp, xrisi, id_periodos, date(periodos_date), m_apodoxes, pliroteo, ek_met from periodoi_data where xrisi > 0"));
-                report = F<TreeView>(map, "tvReport").Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
                 Assert.Contains(Form1.dm("error") + ": " + Form1.dm("Line") + " 3 - Ο εργαζόμενος με κωδικό '999' δεν εργάζεται στο υποκατάστημα με κωδικό '0000' της εταιρίας που δόθηκε. Η περίοδος δεν θα καταχωρηθεί στη βάση.", report);
                 Assert.Equal(Form1.dm("uc_map2template.ImportIndb.Result", "2"), report.Last());
             }
