@@ -26,6 +26,7 @@ namespace DBImport.Classes.SharpZipLib {
 
 						ZipEntry theEntry;
 							
+						try {
 						while ((theEntry = s.GetNextEntry()) != null) {
 								Console.WriteLine( theEntry.Name );
 								string directoryName = Path.GetDirectoryName(theEntry.Name);
@@ -33,7 +34,7 @@ namespace DBImport.Classes.SharpZipLib {
 								// The path is resolved and checked before any folder or file is
 								// created for the entry, so a rejected name ends the loop with an
 								// IOException.
-								string entryPath     = GetEntryPath(Directory.GetCurrentDirectory(), theEntry.Name);
+								string entryPath     = GetEntryPath(destFolder, theEntry.Name);
 							
 								// create directory
 								if ( !String.IsNullOrEmpty(directoryName) )
@@ -44,7 +45,7 @@ namespace DBImport.Classes.SharpZipLib {
 								// Entries that only name a folder have an empty file name and
 								// create nothing more.
 								if (fileName != String.Empty) {	
-										FileStream streamWriter = File.Create(entryPath);
+										using (FileStream streamWriter = File.Create(entryPath)) {
 
 										int size = 2048;
 										byte[] data = new byte[2048];
@@ -60,12 +61,15 @@ namespace DBImport.Classes.SharpZipLib {
 										}
 
 										streamWriter.Close();
+										}
 										
 
 								}
 						}
 
-						s.Close();
+						} finally {
+							s.Close();
+						}
 				}
 
 				/// <summary>
@@ -89,11 +93,14 @@ namespace DBImport.Classes.SharpZipLib {
 						
 				public static void MakeZip(string AbsPath, string path, string ZipName) {
 						ZipOutputStream s = new ZipOutputStream(File.Create(ZipName));
+						try {
 						ZipFolder(s, AbsPath, path, true );
 
 						// Finish writes the zip's closing directory before the stream is closed.
 						s.Finish();
+						} finally {
 						s.Close();
+						}
 				}
 
 				public static void ZipFolder(ZipOutputStream s, string AbsPath, string path, bool zipSub) {
