@@ -172,7 +172,11 @@ namespace DBImport.Classes
                 }
 
                 rowArray.Add(new PluginInterfaceNS.PluginMessage(errStr.ToString(), PluginInterfaceNS.PluginMessage.Message_Type.Error, -1));                
-                errorMessages.Add(-1, rowArray);
+                ArrayList existingRow = errorMessages[-1] as ArrayList;
+                if (existingRow != null)
+                    existingRow.AddRange(rowArray);
+                else
+                    errorMessages[-1] = rowArray;
                 // Without an instance there is no plugin list to fill, so the new list becomes
                 // messages directly; with one, the finally block copies plugIn.Messages.
                 if (plugIn == null)
@@ -203,7 +207,11 @@ namespace DBImport.Classes
                 }
                     
                 rowArray.Add(new PluginInterfaceNS.PluginMessage(errStr.ToString(), PluginInterfaceNS.PluginMessage.Message_Type.Error, -1));
-                errorMessages.Add(-1, rowArray);
+                ArrayList existingRow = errorMessages[-1] as ArrayList;
+                if (existingRow != null)
+                    existingRow.AddRange(rowArray);
+                else
+                    errorMessages[-1] = rowArray;
                 if (plugIn == null)
                     messages = errorMessages;
                 //plugIn Manager.All plugInputs run on a transaction. If something goes 
