@@ -24,7 +24,7 @@ namespace DBImport.Classes
         public c_menuItem(string _name)
         { 
             name = _name;            
-            key = Form1.dm(key);
+            key = Form1.dm(name);
         }
     }
 }
