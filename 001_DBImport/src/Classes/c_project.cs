@@ -132,6 +132,8 @@ namespace DBImport.Classes
                     File.Delete(projectFolderFullPath + filename);
                     File.Delete(projectFolderFullPath + logFileName);
                 }
+                else
+                    filename = projectFolderFullPath + filename;
             }
            
         }
