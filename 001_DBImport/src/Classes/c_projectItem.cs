@@ -349,7 +349,13 @@ namespace DBImport.Classes
             {
                 if (MappingContainsKey(cm.mappingName))
                 {
-                    mappings.Remove(cm.mappingName);
+                    for (int i = mappings.Count - 1; i >= 0; i--)
+                    {
+                        if (((c_mapping)mappings[i]).mappingName == cm.mappingName)
+                        {
+                            mappings.RemoveAt(i);
+                        }
+                    }
 
 
                 }
@@ -415,8 +421,8 @@ namespace DBImport.Classes
                 ObjectXMLSerializer serializer = new ObjectXMLSerializer();
                 // Saves the entire project, including any unsaved table, mapping or query edits,
                 // to Form1.projectFilePath + filename, so filename must be relative to that
-                // folder. Save's own result is ignored; only an exception gives false.
-                serializer.Save(this, Form1.projectFilePath + this.filename);
+                // folder. A false result from Save or an exception gives false.
+                rc = serializer.Save(this, Form1.projectFilePath + this.filename);
 
                 
             }
