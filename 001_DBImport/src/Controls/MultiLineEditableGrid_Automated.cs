@@ -11,7 +11,8 @@ namespace DBImport.Controls
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // Compares the raw key code, not keyData, so Enter with modifiers also matches.
-            if (msg.WParam.ToInt32() == (int)Keys.Enter)
+            if (msg.WParam.ToInt32() == (int)Keys.Enter
+                && EditingControl is DataGridViewTextBoxEditingControl)
             {
 
                 DataGridViewTextBoxEditingControl ctl =
