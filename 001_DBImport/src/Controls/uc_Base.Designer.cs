@@ -107,7 +107,7 @@ namespace DBImport.Controls
             }
             else
             {
-                System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(@"(^(COM|LPT|PRN)[0-9]+$|^PRN$)", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(@"(^(COM|LPT|PRN)[0-9]+$|^(PRN|CON|AUX|NUL)$)", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 if (regex.Match(dsName.Trim()).Success)
                 {
                     System.Windows.Forms.MessageBox.Show(Form1.dm("DBImport.Controls.uc_Base.ReservedFileNameErrorMsg", Environment.NewLine), Form1.dm("error"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
@@ -157,7 +157,7 @@ namespace DBImport.Controls
             }
             else
             {
-                System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(@"(^(COM|LPT|PRN)[0-9]+$|^PRN$)", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(@"(^(COM|LPT|PRN)[0-9]+$|^(PRN|CON|AUX|NUL)$)", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 if (regex.Match(dsName.Trim()).Success)
                 {
                     System.Windows.Forms.MessageBox.Show(Form1.dm("DBImport.Controls.uc_Base.ReservedFileNameErrorMsg", Environment.NewLine), Form1.dm("error"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
@@ -210,8 +210,11 @@ namespace DBImport.Controls
             {
                 filename = Form1.CurrentProject.projectFolder + "\\" + dsLogicalName + "." + Form1.datasetFileExtension;
                 ret = SaveDatasetToFile(ds, filename, includeSchema, ShowMessageBox);
-                ((uc_Menu)((Form1)this.ParentForm).pnMenu.Controls[0]).AddElementToProjectTables(dsLogicalName, filename);
-                ret = AddTableInfoToProjectFile(dsLogicalName, _sourceFileName, _sourceObject, _sqlText);
+                if (ret)
+                {
+                    ((uc_Menu)((Form1)this.ParentForm).pnMenu.Controls[0]).AddElementToProjectTables(dsLogicalName, filename);
+                    ret = AddTableInfoToProjectFile(dsLogicalName, _sourceFileName, _sourceObject, _sqlText);
+                }
             }
             catch (Exception ex)
             {
@@ -229,8 +232,11 @@ namespace DBImport.Controls
             {
                 filename = Form1.CurrentProject.projectFolder + "\\" + dsLogicalName + "." + Form1.datasetFileExtension;
                 ret = SaveDatasetToFile(ds, filename, includeSchema, ShowMessageBox);
-                ((uc_Menu)((Form1)this.ParentForm).pnMenu.Controls[0]).AddElementToProjectTables(dsLogicalName, filename);
-                ret = AddTableInfoToProjectFile(dsLogicalName, _sourceFileName, _sourceObject);
+                if (ret)
+                {
+                    ((uc_Menu)((Form1)this.ParentForm).pnMenu.Controls[0]).AddElementToProjectTables(dsLogicalName, filename);
+                    ret = AddTableInfoToProjectFile(dsLogicalName, _sourceFileName, _sourceObject);
+                }
             }
             catch (Exception ex)
             {
@@ -269,7 +275,7 @@ namespace DBImport.Controls
                 System.Windows.Forms.MessageBox.Show(Form1.dm("An error occurred while saving the file") + ": " + ex.Message, Form1.dm("error"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
             }
 
-            if (ShowMessageBox)
+            if (ShowMessageBox && ret)
                 System.Windows.Forms.MessageBox.Show(Form1.dm("The current data were coppied as") + " " + filename + " \n", Form1.dm("File Save"));
             return ret;
         }
