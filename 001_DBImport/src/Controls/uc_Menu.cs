@@ -253,9 +253,10 @@ namespace DBImport.Controls
                 string tableName = System.IO.Path.GetFileNameWithoutExtension(tableNameWithPath);
                 ((uc_filterDataset)ucb).PopulateTablesCmbWithSelectedItem(tableName);
             }
-            catch
+            catch (Exception ex)
             {
-                //do nothing
+                //show the error to the user
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -464,9 +465,10 @@ namespace DBImport.Controls
                 ((Form1)this.ParentForm).CurrentControl = control;
                 ((Form1)this.ParentForm).InitialiseMainControl();
             }
-            catch
+            catch (Exception ex)
             {
-                //do nothing
+                //show the error to the user
+                MessageBox.Show(ex.Message);
             }
         }
         #endregion
