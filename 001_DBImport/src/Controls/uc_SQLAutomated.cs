@@ -37,6 +37,11 @@ namespace DBImport.Controls
         {
             InitializeComponent();
 
+            dtQueries = new DataTable();
+            dtQueries.Columns.Add(colConnColName);
+            dtQueries.Columns.Add(colQueryColName);
+            dtQueries.Columns.Add(colDestTblColName);
+
             InitLabels();
             QueryProducts = LoadQueryProducts();
             // Null only for the KefToBusiness tag, which leaves the product combo empty; a failed
@@ -695,6 +700,17 @@ namespace DBImport.Controls
         {
             plswaitFrm.Close();
         }
+
+        // Closes the wait form on its own thread and waits for that thread to end.
+        private void CloseWaitFormAndWait()
+        {
+            while (waitWndThread.IsAlive && !plswaitFrm.IsHandleCreated)
+                Thread.Sleep(10);
+            if (waitWndThread.IsAlive)
+                plswaitFrm.Invoke(new myDelegate(ClosePleaseWaitForm));
+            waitWndThread.Join();
+            plswaitFrm = null;
+        }
         #endregion
 
         #region uc related method declarations
@@ -711,7 +727,13 @@ namespace DBImport.Controls
             if (this.pnDataLoaded.Visible == true)
             {
                 if (ucSelectSQLServerDB != null)
+                {
                     this.pnSelectSqlServer.Controls.RemoveByKey(ucSelectSQLServerDB.Name);
+                    if (this.IsHandleCreated)
+                        this.BeginInvoke(new MethodInvoker(ucSelectSQLServerDB.Dispose));
+                    else
+                        ucSelectSQLServerDB.Dispose();
+                }
 
                 //7.2.10 replace \n with \r\n
                 if (Form1.CurrentProject.tables != null)
@@ -731,7 +753,7 @@ namespace DBImport.Controls
         #endregion
 
         /// <summary>
-        /// Any exception is swallowed, so a failed add gives no message.
+        /// Any exception is shown to the user in an error message.
         /// </summary>
         private void btAddToProject_Click(object sender, EventArgs e)
         {
@@ -769,7 +791,10 @@ namespace DBImport.Controls
                     }
                 }
             }
-            catch { }
+            catch (Exception exc)
+            {
+                MessageBox.Show(exc.Message, Form1.dm("error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         /// <summary>
@@ -813,11 +838,7 @@ namespace DBImport.Controls
                         }
 
                         //close msgbox
-                        if (plswaitFrm.InvokeRequired)
-                        {
-                            myDelegate del = new myDelegate(ClosePleaseWaitForm);
-                            this.Invoke(del);
-                        }
+                        CloseWaitFormAndWait();
                     }
 
                     this.WorkingDataset = GenericFunctions.LoadQueryResultsInDataset(thisquery, this._connectionString, "customTable", ref cTest);
@@ -843,11 +864,7 @@ namespace DBImport.Controls
                 this.WorkingDataset = null;
                 if (plswaitFrm != null)
                 {
-                    if (plswaitFrm.InvokeRequired)
-                    {
-                        myDelegate del = new myDelegate(ClosePleaseWaitForm);
-                        this.Invoke(del);
-                    }
+                    CloseWaitFormAndWait();
                 }
                 MessageBox.Show(Form1.dm("cannotExecuteSelectQuery") + "\r\n" + exc.Message + "\r\n" + res, Form1.dm("error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
