@@ -515,9 +515,17 @@ namespace DBImport.Controls
 
             DBImport.FileParsers.TextFieldCollection tfc = new DBImport.FileParsers.TextFieldCollection();
             int cntCol = this.CountColumnsInCSVFiles(filename, delimiterChar, enc);
+            if (cntCol == 0)
+            {
+                return;
+            }
             if (this.cbFirstLine.Checked)
             {
                 string[] colStr = this.GetColumnNamesFromCSVFiles(filename, delimiterChar, enc);
+                if (colStr == null)
+                {
+                    return;
+                }
                 if (colStr != null)
                 {
                     for (int i = 0; i < colStr.Length; i++)
@@ -592,8 +600,7 @@ namespace DBImport.Controls
             }
             catch (Exception e)
             {
-                Console.WriteLine(Form1.dm("The file could not be read:"));
-                Console.WriteLine(e.Message);
+                MessageBox.Show(Form1.dm("The file could not be read:") + System.Environment.NewLine + e.Message, Form1.dm("error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
 
             return cntCol;
@@ -626,8 +633,7 @@ namespace DBImport.Controls
             }
             catch (Exception e)
             {
-                Console.WriteLine(Form1.dm("The file could not be read:"));
-                Console.WriteLine(e.Message);
+                MessageBox.Show(Form1.dm("The file could not be read:") + System.Environment.NewLine + e.Message, Form1.dm("error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
 
             return colStrArrays;
@@ -663,7 +669,10 @@ namespace DBImport.Controls
 
         private void btnSelectFile_Click(object sender, EventArgs e)
         {
-            this.FillTheEncodingCombo();
+            if (this.cmbEncoding.Items.Count == 0)
+            {
+                this.FillTheEncodingCombo();
+            }
 
             this.openFileDialog1.Title = Form1.dm("selectCSVFileHelp");
             this.openFileDialog1.Filter = "CSV|*.csv|All Files|*.*";
