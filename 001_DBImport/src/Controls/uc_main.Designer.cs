@@ -816,7 +816,7 @@ namespace DBImport.Controls
 				lvi.Tag = pitem;
 
 				lvProjects.Items.Add(lvi);
-				resulttable.Add(pitem.name, pitem);
+				resulttable[pitem.name] = pitem;
 			}
           
 			return resulttable;
@@ -844,7 +844,8 @@ namespace DBImport.Controls
 
 			ProjectLoaded(true);
 
-			Form1.CurrentProject.Log.WriteTolog(c_log.logType.Info, Form1.dm("ProjectOpened"));
+			if (Form1.CurrentProject != null)
+				Form1.CurrentProject.Log.WriteTolog(c_log.logType.Info, Form1.dm("ProjectOpened"));
 
 
 		}
@@ -1059,6 +1060,8 @@ namespace DBImport.Controls
                                 else
                                 {
                                     IsLoaded = false;
+                                    Form1.CurrentProject = null;
+                                    ((uc_Menu)((Form1)ParentForm).pnMenu.Controls[0]).btnShowLog.Visible = false;
                                     abort = true;
                                 }
                             }
@@ -1110,8 +1113,16 @@ namespace DBImport.Controls
 
 				if (Directory.Exists(pfolder))
 				{
+					try
+					{
 						DirectoryInfo dir = new DirectoryInfo(pfolder);
 						dir.Delete(true);
+					}
+					catch (Exception ex)
+					{
+						MessageBox.Show(ex.Message, Form1.dm("error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+						return false;
+					}
 				}
 
 				// delete other files
@@ -1162,8 +1173,9 @@ namespace DBImport.Controls
                     this.ProjectLoaded(true);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, Form1.dm("error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
         }
