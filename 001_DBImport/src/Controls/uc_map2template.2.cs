@@ -205,6 +205,8 @@ namespace DBImport.Controls
 		/// </summary>
 		public void LoadDestinationTemplates(string subfolder)
 		{
+			try
+			{
 			tvDestination.Nodes.Clear();
 			this.Refresh();
 
@@ -309,10 +311,14 @@ namespace DBImport.Controls
 			}
 
 			lbPleaseWait.Text = Form1.dm("pleaseWait");
+			}
+			finally
+			{
 			if (plswaitFrm.InvokeRequired)
 			{
 				myDelegate d2 = new myDelegate(ClosePleaseWaitForm);
-				this.Invoke(d2, new object[] { });
+				plswaitFrm.Invoke(d2, new object[] { });
+			}
 			}
 		}
         
@@ -578,7 +584,7 @@ namespace DBImport.Controls
 			{
 				// When the destination node is not known to be selected, it is looked up by
 				// lbDestTbl's text, which can switch the tree to show all templates.
-				if (!foundDestinationTemplate || tvDestination.SelectedNode == null)
+				if (!foundDestinationTemplate || tvDestination.SelectedNode == null || tvDestination.SelectedNode.Parent != null)
 				{
 					FindAndSelectDestinationNode(tvDestination);
 				}
