@@ -460,6 +460,18 @@ namespace DBImport.Controls
 							break;
 						}
 					}
+					if (deletedDestinationMappedFieldsNode == null)
+					{
+						IDictionaryEnumerator hiddenEnumerator = hiddenHelperTemplates.GetEnumerator();
+						while (hiddenEnumerator.MoveNext())
+						{
+							if (((TreeNode)hiddenEnumerator.Key).Text == destinationTableToBeDeleted.Text)
+							{
+								deletedDestinationMappedFieldsNode = (TreeNode)hiddenEnumerator.Key;
+								break;
+							}
+						}
+					}
 					//set it as unmapped
 					deletedDestinationMappedFieldsNode.ImageIndex = (int) imgIndex.unselectedTable;
 					deletedDestinationMappedFieldsNode.SelectedImageIndex = (int) imgIndex.unselectedTable;
@@ -774,11 +786,11 @@ namespace DBImport.Controls
 
 		}
 		/// <summary>
-		/// Clears the colours in tvMap, then runs the source list matcher over tvMapSource.
+		/// Clears the colours in tvMapSource, then runs the source list matcher over tvMapSource.
 		/// </summary>
 		private void txtSearchTextChanged()
 		{
-			ResetNodeColors();
+			ResetNodeColors2();
 			TreeViewUtilities.TreeViewWalker tmwalk = new TreeViewUtilities.TreeViewWalker(tvMapSource);
 			tmwalk.ProcessNode += new ProcessNodeEventHandler(treeViewWalker_ProcessNode_HighlightMatchingNodes2);
 			tmwalk.ProcessTree();
