@@ -70,9 +70,9 @@ namespace DBImport.Controls
                 pnLOV.Refresh();
                 lookupDic.Clear();
             }
-            catch (Exception)
+            catch (Exception ee)
             {
-                //do nothing
+                MessageBox.Show(ee.Message, Form1.dm("error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -310,7 +310,7 @@ namespace DBImport.Controls
                     {
                         // remove all nodes from source tree: so disequilibrium occurs in both col
                         tvMapSource.Nodes[tvMapSource.Nodes.IndexOf(Node4Test)].Remove();
-                        nodesCount.Add(idx, (TreeNode)de.Value);
+                        nodesCount[idx] = (TreeNode)de.Value;
                         tnToTest.Nodes.Add(Node4Test);
                         MatchesFoundMsg();
                         break;
@@ -323,7 +323,7 @@ namespace DBImport.Controls
                         {
                             // remove all nodes from source tree: so disequilibrium occurs in both col
                             tvMapSource.Nodes[tvMapSource.Nodes.IndexOf(Node4Test)].Remove();
-                            nodesCount.Add(idx, (TreeNode)de.Value);
+                            nodesCount[idx] = (TreeNode)de.Value;
                             tnToTest.Nodes.Add(Node4Test);
                             MatchesFoundMsg();
                             break;
@@ -587,6 +587,12 @@ namespace DBImport.Controls
             {
                 AddLOVelement2Project(cl, isRequired);
             }
+            else
+            {
+                panelLOVWait.Visible = false;
+                Refresh();
+                return;
+            }
             InitializeMapTreeControl(false);
             CleanUpLOVRelatedStructures();
 
@@ -775,7 +781,7 @@ namespace DBImport.Controls
                         if (!hasDestTNCreated)
                         {
                             MessageBox.Show(Form1.dm("TemplateFileNotFound", cm.DestinationTable), Form1.dm("error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            return;
+                            continue;
                         }
                     }
                     TreeNode tnClone = dstTN.Clone() as TreeNode;
@@ -920,7 +926,8 @@ namespace DBImport.Controls
                     }
                     else
                     {
-                        tnRetorno = FindNextRedNodeForTree(tnPivot.TreeView.Nodes[0]);
+                        TreeNode tnFirst = tnPivot.TreeView.Nodes[0];
+                        tnRetorno = tnFirst.BackColor == Color.Red ? tnFirst : FindNextRedNodeForTree(tnFirst);
                         tvMap.SelectedNode = tnRetorno;
                     }
                 }
