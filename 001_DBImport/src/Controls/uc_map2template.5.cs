@@ -43,7 +43,7 @@ namespace DBImport.Controls
 						for (int i = 0; i < LovDestinationtable_FieldDataForExtraFields_Array.Length; i++)
 						{
 							tmp = LovDestinationtable_FieldDataForExtraFields_Array[i].Split('=');
-							if (tmp.Length > 0)
+							if (tmp.Length > 1)
 							{
 								string FieldType = null;
 								string FieldName = tmp[0].ToString().Trim();
@@ -131,7 +131,8 @@ namespace DBImport.Controls
 					InsertText += ") values ({v1},{v2});";
 				}
 
-				OleDbConnection cn = new OleDbConnection(ConnectionString);
+				using (OleDbConnection cn = new OleDbConnection(ConnectionString))
+				{
 				cn.Open();
 
 				IDictionaryEnumerator enm = selectedLOVSourceNodes.GetEnumerator();
@@ -141,7 +142,7 @@ namespace DBImport.Controls
 				int loopSatan = 0;
 				if (LovCdFieldName != null)
 				{
-					tmpName = GenericFunctions.FormatForDBNullString(cS_Data.ExecScalar(new OleDbConnection(ConnectionString), string.Format(@"declare @max_id varchar(64);select @max_id = max({0}) from {1} where left({0}, 4) = 'IMP_';if (@max_id is null) set @max_id = 0 else set @max_id = substring(@max_id, 5, len(@max_id));select @max_id", LovCdFieldName, LOVTableName)));
+					tmpName = GenericFunctions.FormatForDBNullString(cS_Data.ExecScalar(new OleDbConnection(ConnectionString), string.Format(@"declare @max_id varchar(64);select top 1 @max_id = {0} from {1} where left({0}, 4) = 'IMP_' order by len({0}) desc, {0} desc;if (@max_id is null) set @max_id = 0 else set @max_id = substring(@max_id, 5, len(@max_id));select @max_id", LovCdFieldName, LOVTableName)));
 					loopSatan = 0;
 
 					if (tmpName != null)
@@ -151,6 +152,7 @@ namespace DBImport.Controls
 					}
 				}
 				bool impteraOK = true;
+				bool importFailed = false;
 				while (enm.MoveNext())
 				{
 					if (((TreeNode)enm.Value).Text != null && ((TreeNode)enm.Value).Text.Trim() != "")
@@ -222,7 +224,8 @@ namespace DBImport.Controls
 							impteraOK = false;
 							while (!success && time.ToString().Length <= importvalue.Length)
 							{
-								last_sql = InsertText.Replace("{v1}", FormatLovValue(descriptionType, description)).Replace("{v2}", FormatLovValue(keyType, time.ToString() + importvalue.Substring(0, importvalue.Length - time.ToString().Length)));
+								string retryvalue = time.ToString() + importvalue.Substring(0, importvalue.Length - time.ToString().Length);
+								last_sql = InsertText.Replace("{v1}", FormatLovValue(descriptionType, description)).Replace("{v2}", FormatLovValue(keyType, retryvalue));
 
 								if (LOVExtraFields != null && LOVExtraFields.Count > 0)
 								{
@@ -230,7 +233,7 @@ namespace DBImport.Controls
 									{
 										if (((LovExtraField)(LOVExtraFields[x])).FieldValue.ToLower() == "{key}")
 										{
-											last_sql = last_sql.Replace(string.Format("{{v{0}}}", x + 3), FormatLovValue(keyType, importvalue));
+											last_sql = last_sql.Replace(string.Format("{{v{0}}}", x + 3), FormatLovValue(keyType, retryvalue));
 										}
 										else if (((LovExtraField)(LOVExtraFields[x])).FieldValue.ToLower() == "{dscr}")
 										{
@@ -238,7 +241,7 @@ namespace DBImport.Controls
 										}
 										else if (((LovExtraField)(LOVExtraFields[x])).FieldValue.ToLower() == "{cd}")
 										{
-											last_sql = last_sql.Replace(string.Format("{{v{0}}}", x + 3), FormatLovValue(keyType, importvalue));
+											last_sql = last_sql.Replace(string.Format("{{v{0}}}", x + 3), FormatLovValue(keyType, retryvalue));
 										}
 										else
 										{
@@ -254,6 +257,7 @@ namespace DBImport.Controls
 									proccessedNodes.Add(enm.Key, enm);
 									success = true;
 									impteraOK = true;
+									importvalue = retryvalue;
 
 									//Update failed insert data with shortened keycode. on destination and source list.
 
@@ -293,6 +297,8 @@ namespace DBImport.Controls
 								}
 								time++;
 							}
+							if (!success)
+								importFailed = true;
 						}
 						else
 						{
@@ -335,7 +341,7 @@ namespace DBImport.Controls
 
 
 
-				if (impteraOK)
+				if (impteraOK && !importFailed)
 				{//If everything OK, we remove all nodes from the dictionary.
 					foreach (object key in proccessedNodes.Keys)
 					{
@@ -348,6 +354,7 @@ namespace DBImport.Controls
 					MessageBox.Show(Form1.dm("DBImport.Controls.uc_fixedLength.ImportLOV2DBFailed"), Form1.dm("error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 
+				}
 				this.Refresh();
 				panelLOVWait.Visible = false;
 			}
@@ -755,6 +762,7 @@ namespace DBImport.Controls
                 this.Refresh();
                 Form1.CurrentProject.Log.WriteTolog(c_log.logType.Error, ex.Message);
                 MessageBox.Show(ex.Message);
+                return null;
             }
             pnLoading.Visible = false;
             this.Refresh();
