@@ -394,6 +394,10 @@ namespace DBImport.Tests
                 var screen = OpenMerge(app, second, mergeType, firstKey, secondKey);
                 Assert.Equal(new[] { Form1.dm("DBImport.Controls.uc_mergeTables." + error) }, app.Modal.Texts);
                 Assert.Null(F<DataTable>(screen, "dtMergedTable"));
+                // Add to project, still on the screen, adds nothing
+                F<TextBox>(screen, "txtbTableName").Text = "Merged";
+                Click(screen, "btnAddToProject_Click");
+                Assert.DoesNotContain("Merged", Form1.CurrentProject.tables.Cast<c_projectTable>().Select(t => t.name));
             }
         }
         #endregion

@@ -795,6 +795,12 @@ namespace DBImport.Controls
         private void ActivateMergeTablesPanel()
         {
             DBImport.Classes.ComboBoxItem cbi;
+            if (dtFirstTable == null || dtSecondTable == null)
+            {
+                pnlMergeTables.Visible = false;
+                pnlMergedTable.Visible = false;
+                return;
+            }
             cmbFirstTableKeyCol.Items.Clear();
             foreach (DataColumn dc in dtFirstTable.Columns)
             {
@@ -951,6 +957,8 @@ namespace DBImport.Controls
 
         private void btnAddToProject_Click(object sender, System.EventArgs e)
         {
+            if (dtMergedTable == null)
+                return;
             WorkingDataset.Tables.Clear();
             WorkingDataset.Tables.Add(dtMergedTable);
             if (UpdateDataset(txtbTableName.Text, txtbTableName.Text, "MergeTables"))
