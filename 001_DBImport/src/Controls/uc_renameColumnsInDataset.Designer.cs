@@ -745,8 +745,9 @@ namespace DBImport.Controls
 				SaveDatasetToFile(WorkingDataset, _filename, true, true);
 				FillColumnsCombo();
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message, Form1.dm("error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				retValue = false;
 			}
 			return retValue;
@@ -766,8 +767,9 @@ namespace DBImport.Controls
 
 				SaveDatasetToFile(WorkingDataset, _filename, true, true);
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message, Form1.dm("error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				retValue = false;
 			}
 			return retValue;
@@ -795,7 +797,7 @@ namespace DBImport.Controls
 			pnConfirmAddColumn.Visible = false;
 			pnDataLoaded.Enabled = true;
 			pnSelectFile.Enabled = true;
-			LoadDataset();
+			WorkingDataset = ReadDatasetFromFile(_filename);
 			dgColumns.DataSource = WorkingDataset;
 			dgColumns.DataMember = WorkingDataset.Tables[0].TableName;
 			dgColumns.Refresh();
@@ -823,8 +825,9 @@ namespace DBImport.Controls
 				MessageBox.Show(Form1.dm(ex.Message), Form1.dm("DBImport.Classes.TblExprEvaluator.ExceptionTitle"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message, Form1.dm("error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				retValue = false;
 			}
 			return retValue;
@@ -992,7 +995,7 @@ namespace DBImport.Controls
 					{
 						if (ChangeColumnName(lvColumns.SelectedItem.ToString(), txtbClmnName.Text))
 						{
-							LoadDataset();
+							WorkingDataset = ReadDatasetFromFile(_filename);
 							dgColumns.DataSource = WorkingDataset;
 							dgColumns.DataMember = WorkingDataset.Tables[0].TableName;
 							dgColumns.Refresh();
@@ -1027,7 +1030,7 @@ namespace DBImport.Controls
 				if (MessageBox.Show(Form1.dm("ConfirmDeleteColumn", lvColumns.SelectedItem.ToString()), Form1.dm("question"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
 					DeleteColumn(lvColumns.SelectedItem.ToString());
-					LoadDataset();
+					WorkingDataset = ReadDatasetFromFile(_filename);
 					FillColumnsCombo();
 					dgColumns.DataSource = WorkingDataset;
 					dgColumns.DataMember = WorkingDataset.Tables[0].TableName;
@@ -1074,7 +1077,7 @@ namespace DBImport.Controls
 				pnDataLoaded.Visible = true;
 				pnDataLoaded.Enabled = true;
 				pnSelectFile.Enabled = true;
-				LoadDataset();
+				WorkingDataset = ReadDatasetFromFile(_filename);
 				dgColumns.DataSource = WorkingDataset;
 				dgColumns.DataMember = WorkingDataset.Tables[0].TableName;
 				dgColumns.Refresh();
@@ -1098,8 +1101,10 @@ namespace DBImport.Controls
 
 		private void btnShowSybols_Click(object sender, System.EventArgs e)
 		{
-			frmPopUp dialog = new DBImport.frmPopUp(new DBImport.Controls.uc_ShowSymbols(), Form1.dm("DBImport.Controls.uc_ShowSymbols.Title"),  "Exit");
-			dialog.ShowDialog(this);
+			using (frmPopUp dialog = new DBImport.frmPopUp(new DBImport.Controls.uc_ShowSymbols(), Form1.dm("DBImport.Controls.uc_ShowSymbols.Title"),  "Exit"))
+			{
+				dialog.ShowDialog(this);
+			}
 		}
 
 		private void tvDestination_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
