@@ -329,6 +329,9 @@ namespace DBImport.Controls
 
             System.Threading.Thread.Sleep(50);
 
+            try
+            {
+
             tvDestination.Nodes.Clear();
             Refresh();
 
@@ -418,10 +421,14 @@ namespace DBImport.Controls
                
             }
 
-            if (plswaitFrm.InvokeRequired)
+            }
+            finally
             {
-                myDelegate dl = delegate { ClosePleaseWaitForm(); };
-                this.Invoke(dl);
+                if (plswaitFrm.InvokeRequired)
+                {
+                    myDelegate dl = delegate { ClosePleaseWaitForm(); };
+                    plswaitFrm.Invoke(dl);
+                }
             }
          
         }
