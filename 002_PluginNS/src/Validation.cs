@@ -799,7 +799,7 @@ and pd.xrisi = {xrisi}
                         {
                             AddMessage(ref messages, i, new PluginMessage(VardiesLegendExistsInDb, PluginMessage.Message_Type.Error, i));
                         }
-                        else if(tbl.Select(string.Format("{0} = '{1}'",csVARDIES_LEGEND_Legend,VardiesLegend)).GetUpperBound(0) > 0)
+                        else if(tbl.Select(string.Format("{0} = '{1}'",csVARDIES_LEGEND_Legend,SqlText(VardiesLegend))).GetUpperBound(0) > 0)
                         {
                             AddMessage(ref messages, i, new PluginMessage(VardiesLegendExistsInList, PluginMessage.Message_Type.Error, i));
                         }
@@ -925,6 +925,7 @@ and pd.xrisi = {xrisi}
                     }
                     catch
                     {
+                        AddMessage(ref messages, i, new PluginMessage(ErrorOccurredMsg, PluginMessage.Message_Type.Error, i));
                     }
                 }
             }
@@ -2284,7 +2285,9 @@ and pd.xrisi = {xrisi}
                         if (ypol_is_one)
                         {
 
-                            id_kad = tbl.Rows[i][csID_KAD].ToString().Trim();
+                            id_kad = tbl.Rows[i][csID_KAD2].ToString().Trim();
+                            if (id_kad.Length == 0)
+                                id_kad = tbl.Rows[i][csID_KAD].ToString().Trim();
                             id_eid = tbl.Rows[i][csEmpEidikotita2KPK].ToString().Trim();
                             if (id_kad.Length > 0 && id_eid.Length > 0)
                             {
@@ -2349,8 +2352,8 @@ and pd.xrisi = {xrisi}
                                         {
                                             if (dtParts.Length < 1)
                                             {
-                                                tbl.Rows[i][csBRTHDATE] = string.Empty;
                                                 message = InvalidDateWarningMsg.Replace("{value}", tbl.Rows[i][csBRTHDATE].ToString().Trim());
+                                                tbl.Rows[i][csBRTHDATE] = string.Empty;
                                                 message = message.Replace("{field}", csHM_GENNISIS_MSG);
                                                 AddMessage(ref messages, i, new PluginMessage(message, PluginMessage.Message_Type.Warning, i));
                                             }
@@ -2387,8 +2390,8 @@ and pd.xrisi = {xrisi}
                                             }
                                             else
                                             {
-                                                tbl.Rows[i][csBRTHDATE] = string.Empty;
                                                 message = InvalidDateWarningMsg.Replace("{value}", tbl.Rows[i][csBRTHDATE].ToString().Trim());
+                                                tbl.Rows[i][csBRTHDATE] = string.Empty;
                                                 message = message.Replace("{field}", csHM_GENNISIS_MSG);
                                                 AddMessage(ref messages, i, new PluginMessage(message, PluginMessage.Message_Type.Warning, i));
                                             }
@@ -2396,16 +2399,16 @@ and pd.xrisi = {xrisi}
                                     }
                                     else
                                     {
-                                        tbl.Rows[i][csBRTHDATE] = string.Empty;
                                         message = InvalidDateWarningMsg.Replace("{value}", tbl.Rows[i][csBRTHDATE].ToString().Trim());
+                                        tbl.Rows[i][csBRTHDATE] = string.Empty;
                                         message = message.Replace("{field}", csHM_GENNISIS_MSG);
                                         AddMessage(ref messages, i, new PluginMessage(message, PluginMessage.Message_Type.Warning, i));
                                     }
                                 }
                                 catch
                                 {
-                                    tbl.Rows[i][csBRTHDATE] = string.Empty;
                                     message = InvalidDateWarningMsg.Replace("{value}", tbl.Rows[i][csBRTHDATE].ToString().Trim());
+                                    tbl.Rows[i][csBRTHDATE] = string.Empty;
                                     message = message.Replace("{field}", csHM_GENNISIS_MSG);
                                     AddMessage(ref messages, i, new PluginMessage(message, PluginMessage.Message_Type.Warning, i));
                                 }
@@ -2430,7 +2433,8 @@ and pd.xrisi = {xrisi}
                                 if (tbl.Rows[i][csFRDATE].ToString().Trim().Length > 0)
                                 {
                                     dt = Convert.ToDateTime(tbl.Rows[i][csFRDATE]);
-                                    if (DateTime.Compare(dt, Convert.ToDateTime(tbl.Rows[i][csHRDATE])) < 0)
+                                    DateTime hrDate;
+                                    if (DateTime.TryParse(tbl.Rows[i][csHRDATE].ToString(), out hrDate) && DateTime.Compare(dt, hrDate) < 0)
                                     {
                                         message = HRDateSameOrLaterThanFRDateErrorMsg.Replace("{code}", tbl.Rows[i][csCODE].ToString().Trim());
                                         AddMessage(ref messages, i, new PluginMessage(message, PluginMessage.Message_Type.Error, i));
@@ -2443,8 +2447,8 @@ and pd.xrisi = {xrisi}
                             }
                             catch
                             {
-                                tbl.Rows[i][csFRDATE] = string.Empty; // no need for validity check, since csFRDATE is optional and may be NULL
                                 message = InvalidDateWarningMsg.Replace("{value}", tbl.Rows[i][csFRDATE].ToString().Trim());
+                                tbl.Rows[i][csFRDATE] = string.Empty; // no need for validity check, since csFRDATE is optional and may be NULL
                                 message = message.Replace("{field}", csHM_APOLISIS_MSG);
                                 AddMessage(ref messages, i, new PluginMessage(message, PluginMessage.Message_Type.Warning, i));
                             }
@@ -2460,8 +2464,8 @@ and pd.xrisi = {xrisi}
                             }
                             catch
                             {
-                                tbl.Rows[i][csHMNIA_ANAGGELIAS] = string.Empty; // no need for validity check, since csHMNIA_ANAGGELIAS is optional and may be NULL
                                 message = InvalidDateWarningMsg.Replace("{value}", tbl.Rows[i][csHMNIA_ANAGGELIAS].ToString().Trim());
+                                tbl.Rows[i][csHMNIA_ANAGGELIAS] = string.Empty; // no need for validity check, since csHMNIA_ANAGGELIAS is optional and may be NULL
                                 message = message.Replace("{field}", csHM_ANNAGELIAS_MSG);
                                 AddMessage(ref messages, i, new PluginMessage(message, PluginMessage.Message_Type.Warning, i));
                             }
@@ -2482,8 +2486,8 @@ and pd.xrisi = {xrisi}
                             }
                             catch
                             {
-                                tbl.Rows[i][csILL_ST_DATE1] = string.Empty; // no need for validity check, since csILL_ST_DATE1 is optional and may be NULL
                                 message = InvalidDateWarningMsg.Replace("{value}", tbl.Rows[i][csILL_ST_DATE1].ToString().Trim());
+                                tbl.Rows[i][csILL_ST_DATE1] = string.Empty; // no need for validity check, since csILL_ST_DATE1 is optional and may be NULL
                                 message = message.Replace("{field}", csHM_ENARKSIS_ASTHENIAS_MSG);
                                 AddMessage(ref messages, i, new PluginMessage(message, PluginMessage.Message_Type.Warning, i));
                             }
@@ -2499,8 +2503,8 @@ and pd.xrisi = {xrisi}
                             }
                             catch
                             {
-                                tbl.Rows[i][csILL_END_DATE1] = string.Empty; // no need for validity check, since csILL_END_DATE1 is optional and may be NULL
                                 message = InvalidDateWarningMsg.Replace("{value}", tbl.Rows[i][csILL_END_DATE1].ToString().Trim());
+                                tbl.Rows[i][csILL_END_DATE1] = string.Empty; // no need for validity check, since csILL_END_DATE1 is optional and may be NULL
                                 message = message.Replace("{field}", csHM_LIKSIS_ASTHENIAS_MSG);
                                 AddMessage(ref messages, i, new PluginMessage(message, PluginMessage.Message_Type.Warning, i));
                             }
@@ -2516,8 +2520,8 @@ and pd.xrisi = {xrisi}
                             }
                             catch
                             {
-                                tbl.Rows[i][csLOXIA_ST_DATE] = string.Empty; // no need for validity check, since csLOXIA_ST_DATE is optional and may be NULL
                                 message = InvalidDateWarningMsg.Replace("{value}", tbl.Rows[i][csLOXIA_ST_DATE].ToString().Trim());
+                                tbl.Rows[i][csLOXIA_ST_DATE] = string.Empty; // no need for validity check, since csLOXIA_ST_DATE is optional and may be NULL
                                 message = message.Replace("{field}", csHM_ENARKSIS_LOXEIAS_MSG);
                                 AddMessage(ref messages, i, new PluginMessage(message, PluginMessage.Message_Type.Warning, i));
                             }
@@ -2533,8 +2537,8 @@ and pd.xrisi = {xrisi}
                             }
                             catch
                             {
-                                tbl.Rows[i][csLOXIA_END_DATE] = string.Empty; // no need for validity check, since csLOXIA_END_DATE is optional and may be NULL
                                 message = InvalidDateWarningMsg.Replace("{value}", tbl.Rows[i][csLOXIA_END_DATE].ToString().Trim());
+                                tbl.Rows[i][csLOXIA_END_DATE] = string.Empty; // no need for validity check, since csLOXIA_END_DATE is optional and may be NULL
                                 message = message.Replace("{field}", csHM_LIKSIS_LOXEIAS_MSG);
                                 AddMessage(ref messages, i, new PluginMessage(message, PluginMessage.Message_Type.Warning, i));
                             }
@@ -2590,6 +2594,12 @@ and pd.xrisi = {xrisi}
                                                 } 
                                             }
                                         }
+                                        DateTime monthlyDate;
+                                        if (DateTime.TryParse(tbl.Rows[i][csPERIODOS_DATE].ToString(), out monthlyDate) && DateTime.Compare(monthlyDate, GetHRDateFromIDEmp(tbl.Rows[i][csID_EMP].ToString().Trim())) < 0)
+                                        {
+                                            message = PeriodDateLessThanHireDateErrorMsg.Replace("{code}", tbl.Rows[i][csID_KPK].ToString().Trim());
+                                            AddMessage(ref messages, i, new PluginMessage(message, PluginMessage.Message_Type.Error, i));
+                                        }
                                     }
                                     else
                                     {
@@ -2628,7 +2638,10 @@ and pd.xrisi = {xrisi}
                                 }
                                 catch
                                 {
-                                    // do nothing, validation is handled above
+                                    // the period date or the year could not be processed
+                                    message = InvalidDateErrorMsg.Replace("{value}", tbl.Rows[i][csPERIODOS_DATE].ToString().Trim());
+                                    message = message.Replace("{field}", csHM_MISTH_PERIODOU_MSG);
+                                    AddMessage(ref messages, i, new PluginMessage(message, PluginMessage.Message_Type.Error, i));
                                 }
                             }
                             catch
@@ -2692,6 +2705,16 @@ and pd.xrisi = {xrisi}
                                                                                             tbl.Rows[i][csXRISI]);
 
                     rows = tbl.Select(rowFilter, String.Format("{0} DESC", csPERIODOS_DATE));
+                    for (int latest = 1; rows != null && latest < rows.Length; latest++)
+                    {
+                        DateTime latestDate, candidateDate;
+                        if (DateTime.TryParse(rows[0][csPERIODOS_DATE].ToString(), out latestDate) && DateTime.TryParse(rows[latest][csPERIODOS_DATE].ToString(), out candidateDate) && candidateDate > latestDate)
+                        {
+                            DataRow latestRow = rows[0];
+                            rows[0] = rows[latest];
+                            rows[latest] = latestRow;
+                        }
+                    }
                     if (rows != null && rows.Length > 1)
                     {
                         for (int j = 1; j < rows.Length; j++)
@@ -2709,6 +2732,7 @@ and pd.xrisi = {xrisi}
                         }
                         for (int j = 1; j < rows.Length; j++)
                         {
+                            MoveRowMessages(ref messages, tbl.Rows.IndexOf(rows[j]), tbl.Rows.IndexOf(rows[0]));
                             tbl.Rows.Remove(rows[j]);
                         }
                         rows = null;
@@ -2724,7 +2748,9 @@ and pd.xrisi = {xrisi}
                     message = message.Replace("{xrisi}", tbl.Rows[i][csXRISI].ToString().Trim());
                     for (int k = 0; k < rows.Length; k++)
                     {
-                        AddMessage(ref messages, k, new PluginMessage(message, PluginMessage.Message_Type.Error, k));
+                        int rowIdx = tbl.Rows.IndexOf(rows[k]);
+                        if (rowIdx >= 0)
+                            AddMessage(ref messages, rowIdx, new PluginMessage(message, PluginMessage.Message_Type.Error, rowIdx));
                     }
                 }
             }
@@ -2733,9 +2759,9 @@ and pd.xrisi = {xrisi}
         {
             string destField = destRow[fieldName].ToString().Trim();
             string sourceField = sourceRow[fieldName].ToString().Trim();
-            if (destField != null && destField.Length > 0 && destField[0] != '0')
+            if (destField != null && destField.Length > 0 && Convert.ToSingle(destField) != 0)
             {
-                if (sourceField != null && sourceField.Length > 0 &&  sourceField[0] != '0')
+                if (sourceField != null && sourceField.Length > 0 &&  Convert.ToSingle(sourceField) != 0)
                 {
                     if (isDecimal)
                     {
@@ -2773,9 +2799,9 @@ and pd.xrisi = {xrisi}
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                // do nothing
+                throw new PluginInterfaceNS.PluginException(FailedToExecDBQueryErrorMsg, ex);
             }
             return dt;
         }        
@@ -2985,6 +3011,26 @@ and pd.xrisi = {xrisi}
                 messages.Add(rowNum, messageList);
             }
         }        
+        private void MoveRowMessages(ref SortedList messages, int removedRow, int keptRow)
+        {
+            if (messages == null || removedRow < 0)
+                return;
+            SortedList shifted = new SortedList();
+            foreach (DictionaryEntry entry in messages)
+            {
+                int key = (int)entry.Key;
+                if (key == removedRow)
+                    key = keptRow;
+                if (key > removedRow)
+                    key--;
+                ArrayList existing = (ArrayList)shifted[key];
+                if (existing == null)
+                    shifted.Add(key, entry.Value);
+                else
+                    existing.AddRange((ArrayList)entry.Value);
+            }
+            messages = shifted;
+        }
         public double CDbl(object o)
         {
             try

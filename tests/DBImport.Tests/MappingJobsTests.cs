@@ -297,8 +297,8 @@ namespace DBImport.Tests
                 "101|PAPADOPOULOS|GIORGOS|094019245|1|2010-03-15", "102|NIKOLAOU|MARIA|123456789|1|2011-01-10",
                 "103|GEORGIOU|ELENI|090000045|9|2012-05-02", "104|ANTONIOU|NIKOS|090000045|1|2010-13-45");
             var periods = Source("periods", "kodikos,etaireia,etos,minas,imerominia,mikta,kratiseis,fmy,eisfora,pliroteo,imeres",
-                "101|1|2010|3|2010-03-31|1000|160|50|0|790|25", "102|1|2011|1|2011-01-31|900|144|40|0|716|25",
-                "999|1|2011|1|2011-01-31|800|128|30|0|642|25");
+                "101|1|2010|3|2010-03-31|1000|160|50|0|790|25", "101|1|2010|3|2010-03-20|0|40|0.5|0|0|0",
+                "102|1|2011|1|2011-01-31|900|144|40|0|716|25", "999|1|2011|1|2011-01-31|800|128|30|0|642|25");
             using (var app = new App(employees, "Payroll v1.0", "PayrollSample", periods))
             {
                 app.Sql("insert into cmp (id_cmp, name, vat, is_main, cod_ypokat) values (1, 'Alpha AE', 94019245, 1, '0000');" +
@@ -325,6 +325,9 @@ namespace DBImport.Tests
                 // each period written with its employee's id_emp and marked imported (AfterDDL); the unknown code left out
                 Assert.Equal(new[] { "1|2010|3|2010-03-31|1000|790|1", "2|2011|1|2011-01-31|900|716|1" },
                     app.Rows("select id_emp, xrisi, id_periodos, date(periodos_date), m_apodoxes, pliroteo, ek_met from periodoi_data where xrisi > 0"));
+                // the plug-in joined 101's two March rows into the later one, adding up the deductions, a fraction too;
+                // its messages moved with the rows, so the unknown code, now the table's third row, is still left out
+                Assert.Equal(new[] { "200|50.5", "144|40" }, app.Rows("select skratiseis_ergaz, fmy from periodoi_data where xrisi > 0"));
                 Assert.Contains(Form1.dm("error") + ": " + Form1.dm("Line") + " 3 - Ο εργαζόμενος με κωδικό '999' δεν εργάζεται στο υποκατάστημα με κωδικό '0000' της εταιρίας που δόθηκε. Η περίοδος δεν θα καταχωρηθεί στη βάση.", report);
                 Assert.Equal(Form1.dm("uc_map2template.ImportIndb.Result", "2"), report.Last());
             }
