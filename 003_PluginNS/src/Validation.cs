@@ -420,8 +420,14 @@ and dt.enddate = convert(datetime, '{DT}', 103)
 
 			for (int i = 0; i < distinctTable.Rows.Count; i++) 
 			{
-				DataRow[] rows = data.Tables[0].Select(string.Format("URLID = '{0}' and CMPCODE = '{1}'",  distinctTable.Rows[i]["URLID"], distinctTable.Rows[i]["CMPCODE"]));
-				dt.ImportRow(rows[0]);
+				foreach (DataRow row in data.Tables[0].Rows) 
+				{
+					if (object.Equals(row["URLID"], distinctTable.Rows[i]["URLID"]) && object.Equals(row["CMPCODE"], distinctTable.Rows[i]["CMPCODE"])) 
+					{
+						dt.ImportRow(row);
+						break;
+					}
+				}
 			}
 
 			data.Tables[0].Clear();
@@ -598,7 +604,7 @@ and dt.enddate = convert(datetime, '{DT}', 103)
 						}
 					}
 					// check posothta
-					if (Convert.ToInt32(tbl.Rows[i][csPOSOTHTA]) <= 0) {
+					if (tbl.Rows[i][csPOSOTHTA] != null && tbl.Rows[i][csPOSOTHTA].ToString().Trim().Length > 0 && Convert.ToInt32(tbl.Rows[i][csPOSOTHTA]) <= 0) {
 						AddMessage(ref messages, i, 
 							new PluginMessage(PosothtaGTZeroMsg + " " + WillNotInsertRecordInDBMsg, PluginMessage.Message_Type.Error, i));
 					}
@@ -1387,10 +1393,10 @@ and dt.enddate = convert(datetime, '{DT}', 103)
 				// We should inform caller about the error. 
 				catch {
 					AddMessage(ref messages, i, new PluginMessage(ErrorOccurredMsg, PluginMessage.Message_Type.Error, i));
-					if (!foundDuplicate) 
+					if (!foundDuplicate && cmpCode.Trim().Length > 0) 
 					{
 						// find childs of this row and add it as a message
-						DataRow[] childRows = tbl.Select(String.Format("cmpcode = {0} and lcode <> '{1}' and lcode like '{2}%'", cmpCode, lcode, lcode));
+						DataRow[] childRows = tbl.Select(String.Format("cmpcode = {0} and lcode <> '{1}' and lcode like '{2}%'", cmpCode, lcode.Replace("'", "''"), lcode.Replace("'", "''")));
 						if (childRows != null) {
 							for (int j = 0; j < childRows.Length; j++) 
 							{
@@ -1405,6 +1411,7 @@ and dt.enddate = convert(datetime, '{DT}', 103)
 
 			for (int i = 0; i < tbl.Rows.Count; i++) 
 			{
+				foundDuplicate = false;
 				cmpCode = tbl.Rows[i][csCMPCODE].ToString();
 				lcode = tbl.Rows[i][csLCODE].ToString();
 				try 
@@ -1501,11 +1508,11 @@ and dt.enddate = convert(datetime, '{DT}', 103)
 				catch 
 				{
 					AddMessage(ref messages, i, new PluginMessage(ErrorOccurredMsg, PluginMessage.Message_Type.Error, i));
-					if (!foundDuplicate) 
+					if (!foundDuplicate && cmpCode.Trim().Length > 0) 
 					{
 						// find childs of this row and add it as a message
 						DataRow[] childRows = tbl.Select(String.Format("cmpcode = {0} and lcode <> '{1}' and lcode like '{2}%'", 
-							cmpCode, lcode, lcode));
+							cmpCode, lcode.Replace("'", "''"), lcode.Replace("'", "''")));
 						if (childRows != null) {
 							for (int j = 0; j < childRows.Length; j++) 
 							{
@@ -1659,10 +1666,10 @@ and dt.enddate = convert(datetime, '{DT}', 103)
 				// We should inform caller about the error. 
 				catch {
 					AddMessage(ref messages, i, new PluginMessage(ErrorOccurredMsg, PluginMessage.Message_Type.Error, i));
-					if (!foundDuplicate) 
+					if (!foundDuplicate && cmpCode.Trim().Length > 0) 
 					{
 						// find childs of this row and add it as a message
-						DataRow[] childRows = tbl.Select(String.Format("cmpcode = {0} and lcode <> '{1}' and lcode like '{2}%'", cmpCode, lcode, lcode));
+						DataRow[] childRows = tbl.Select(String.Format("cmpcode = {0} and lcode <> '{1}' and lcode like '{2}%'", cmpCode, lcode.Replace("'", "''"), lcode.Replace("'", "''")));
 						if (childRows != null) {
 							for (int j = 0; j < childRows.Length; j++) 
 							{
@@ -1677,6 +1684,7 @@ and dt.enddate = convert(datetime, '{DT}', 103)
 
 			for (int i = 0; i < tbl.Rows.Count; i++) 
 			{
+				foundDuplicate = false;
 				lcode = tbl.Rows[i][csLCODE].ToString();
 				cmpCode = tbl.Rows[i][csCMPCODE].ToString();
 				try 
@@ -1720,11 +1728,11 @@ and dt.enddate = convert(datetime, '{DT}', 103)
 				// We should inform caller about the error. 
 				catch {
 					AddMessage(ref messages, i, new PluginMessage(ErrorOccurredMsg, PluginMessage.Message_Type.Error, i));
-					if (!foundDuplicate) 
+					if (!foundDuplicate && cmpCode.Trim().Length > 0) 
 					{
 						// find childs of this row and add it as a message
 						DataRow[] childRows = tbl.Select(String.Format("cmpcode = {0} and lcode <> '{1}' and lcode like '{2}%'", 
-							cmpCode, lcode, lcode));
+							cmpCode, lcode.Replace("'", "''"), lcode.Replace("'", "''")));
 						if (childRows != null) {
 							for (int j = 0; j < childRows.Length; j++) 
 							{
@@ -2070,7 +2078,7 @@ and dt.enddate = convert(datetime, '{DT}', 103)
                             }
                             string regexp2 = "^";
                             for (int i = 0; i < tempAcctPlanType.Length; i++) {
-                                if ((tempAcctPlanType[i] == 'X') || (935 == tempAcctPlanType[0])) {
+                                if ((tempAcctPlanType[i] == 'X') || (935 == tempAcctPlanType[i])) {
                                     regexp2 = regexp2 + numPatt;
                                 } else {
                                     regexp2 = string.Format("{0}[{1}]", regexp2, tempAcctPlanType[i].ToString());
