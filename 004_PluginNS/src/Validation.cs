@@ -563,6 +563,7 @@ namespace PluginNS
 					}
 					catch
 					{
+						AddMessage(ref messages, i, new PluginInterfaceNS.PluginMessage(FailedToExecDBQueryErrorMsg, PluginInterfaceNS.PluginMessage.Message_Type.ERROR, i));
 					}
 				}
 			}
@@ -1415,7 +1416,8 @@ namespace PluginNS
 								{
 									someDate = Convert.ToDateTime(tbl.Rows[i][csFRDATE]);
 
-									if (DateTime.Compare(someDate, Convert.ToDateTime(tbl.Rows[i][csHRDATE])) < 0)
+									DateTime hrDate;
+									if (DateTime.TryParse(tbl.Rows[i][csHRDATE].ToString(), out hrDate) && DateTime.Compare(someDate, hrDate) < 0)
 									{
 										warningPomi = HRDateSameOrLaterThanFRDateErrorMsg.Replace("{code}", tbl.Rows[i][csCODE].ToString().Trim());
 										AddMessage(ref messages, i, new PluginInterfaceNS.PluginMessage(warningPomi, PluginInterfaceNS.PluginMessage.Message_Type.ERROR, i));
@@ -1602,6 +1604,12 @@ namespace PluginNS
 												}															
 											}										
 										}
+										DateTime monthlyDate;
+										if (DateTime.TryParse(tbl.Rows[i][csPERIODOS_DATE].ToString(), out monthlyDate) && DateTime.Compare(monthlyDate, GetHRDateFromIDEmp(tbl.Rows[i][csID_EMP].ToString().Trim())) < 0)
+										{
+											warningPomi = PeriodDateLessThanHireDateErrorMsg.Replace("{code}", tbl.Rows[i][csID_KPK].ToString().Trim());
+											AddMessage(ref messages, i, new PluginInterfaceNS.PluginMessage(warningPomi, PluginInterfaceNS.PluginMessage.Message_Type.ERROR, i));
+										}
 									}
 									else
 									{
@@ -1641,6 +1649,7 @@ namespace PluginNS
 								}
 								catch
 								{
+									throw;
 								}
 							}
 
@@ -1674,6 +1683,16 @@ namespace PluginNS
 				{
 					compString = String.Format("{0} = '{1}' and {2} = '{3}' and {4} = '{5}'", csID_EMP, tbl.Rows[currRow][csID_EMP], csID_PERIODOS, tbl.Rows[currRow][csID_PERIODOS], csXRISI, tbl.Rows[currRow][csXRISI]);
 					similarPeriods = tbl.Select(compString, String.Format("{0} DESC", csPERIODOS_DATE));
+					for (int latest = 1; similarPeriods != null && latest < similarPeriods.Length; latest++)
+					{
+						DateTime latestDate, candidateDate;
+						if (DateTime.TryParse(similarPeriods[0][csPERIODOS_DATE].ToString(), out latestDate) && DateTime.TryParse(similarPeriods[latest][csPERIODOS_DATE].ToString(), out candidateDate) && candidateDate > latestDate)
+						{
+							DataRow latestRow = similarPeriods[0];
+							similarPeriods[0] = similarPeriods[latest];
+							similarPeriods[latest] = latestRow;
+						}
+					}
 					if (similarPeriods != null && similarPeriods.Length > 1)
 					{		
 						// Οι περίοδοι συμπτύσσονται σε αυτή με τη μεταγενέστερη ημερομηνία και οι υπόλοιπες αφαιρούνται.
@@ -1716,7 +1735,7 @@ namespace PluginNS
 					errMsg = errMsg.Replace("{xrisi}", tbl.Rows[currRow][csXRISI].ToString().Trim());
 					for (int some = 0; some < similarPeriods.Length; some++)
 					{
-						AddMessage(ref messages, some, new PluginInterfaceNS.PluginMessage(errMsg, PluginInterfaceNS.PluginMessage.Message_Type.ERROR, some));
+						AddMessage(ref messages, tbl.Rows.IndexOf(similarPeriods[some]), new PluginInterfaceNS.PluginMessage(errMsg, PluginInterfaceNS.PluginMessage.Message_Type.ERROR, tbl.Rows.IndexOf(similarPeriods[some])));
 					}
 				}
 			}
@@ -1726,9 +1745,9 @@ namespace PluginNS
 		{
 			string valueAdded = destRow[fieldName].ToString().Trim();
 			string valueToAdd = sourceRow[fieldName].ToString().Trim();
-			if ((valueAdded != null) && (valueAdded.Length > 0) && (valueAdded[0] != '0'))
+			if ((valueAdded != null) && (valueAdded.Length > 0) && (Convert.ToSingle(valueAdded) != 0))
 			{
-				if ((valueToAdd != null) && (valueToAdd.Length > 0) && (valueToAdd[0] != '0'))
+				if ((valueToAdd != null) && (valueToAdd.Length > 0) && (Convert.ToSingle(valueToAdd) != 0))
 				{
 					if (isDecimal)
 					{
