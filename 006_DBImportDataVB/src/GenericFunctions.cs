@@ -80,10 +80,6 @@ namespace DBImport.Data.VB
 
                 myCommand.Dispose();
             }
-            catch (Exception ex)
-            {
-                sqlResult = ex.Message;
-            }
             finally
             {
                 if (myOpenedConnection == null)
@@ -123,10 +119,6 @@ namespace DBImport.Data.VB
 
                 if (sqlResult == DBNull.Value)
                     sqlResult = "";
-            }
-            catch (Exception ex)
-            {
-                sqlResult = ex.Message;
             }
             finally
             {
@@ -241,7 +233,7 @@ namespace DBImport.Data.VB
 
         public static string returnStrBetweenTags(string initString, string startTag, string endTag, int startindex)
         {
-            string result = initString.Substring(initString.IndexOf(startTag, startindex) + startTag.Length, (initString.IndexOf(endTag, startindex + 1) - initString.IndexOf(startTag, startindex) + 1 - endTag.Length));
+            string result = initString.Substring(initString.IndexOf(startTag, startindex) + startTag.Length, (initString.IndexOf(endTag, startindex + 1) - initString.IndexOf(startTag, startindex) - startTag.Length));
             return result;
         }
 
