@@ -182,7 +182,7 @@ namespace DBImport.Data.VB
           result = Conversions.ToBoolean(input);
         }
         else
-          result = false;
+          result = Operators.ConditionalCompareObjectEqual(input, caConsts.caTrue, false);
       }
       catch (Exception e)
       {
@@ -236,7 +236,7 @@ namespace DBImport.Data.VB
                 case "SQL":
                     //CONVERT(DATETIME, '11/12/2006 10:00:00', 103)
                     DateTime mDateTime = new DateTime(Conversions.ToDate(value).Year, Conversions.ToDate(value).Month, Conversions.ToDate(value).Day, Conversions.ToDate(value).Hour, Conversions.ToDate(value).Minute, 0);
-                    result = "CONVERT(DATETIME, '" + mDateTime.ToShortDateString() + " " + Strings.Format(mDateTime, "HH:mm:ss") + "', 103)";
+                    result = "CONVERT(DATETIME, '" + mDateTime.ToString("dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "', 103)";
                     break;
             }
             return result;
@@ -422,7 +422,7 @@ namespace DBImport.Data.VB
     try
     {
       if (!string.IsNullOrEmpty(_key))
-        ret = Convert.ToString(Msgs[_key]);
+        ret = Convert.ToString(Msgs[_key] ?? ret);
       return ret;
     }
     catch (Exception ex)
