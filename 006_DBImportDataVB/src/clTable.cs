@@ -65,7 +65,7 @@ namespace DBImport.Data.VB
 			//Sorting results in array myValues and at the same time int[]
 			//array is sorted with the correct order in integers.
 
-			int[] Result = default(int[]);
+			int[] Result = new int[0];
 
 			int elIndex = 0;
 			Hashtable myFields = pFields;
