@@ -701,13 +701,10 @@ namespace DBImport.Controls
             plswaitFrm.Close();
         }
 
-        // Closes the wait form on its own thread and waits for that thread to end.
+        // Closes the wait form (its Close runs on the form's own thread) and waits for that thread to end.
         private void CloseWaitFormAndWait()
         {
-            while (waitWndThread.IsAlive && !plswaitFrm.IsHandleCreated)
-                Thread.Sleep(10);
-            if (waitWndThread.IsAlive)
-                plswaitFrm.Invoke(new myDelegate(ClosePleaseWaitForm));
+            ClosePleaseWaitForm();
             waitWndThread.Join();
             plswaitFrm = null;
         }

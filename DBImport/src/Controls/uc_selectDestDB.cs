@@ -94,10 +94,6 @@ namespace DBImport.Controls
             Form1.CurrentProject.destinationDBConnString = txtbNewDB.Text;
 
             // Close the wait form on its own thread.
-            while (!plswaitFrm.IsHandleCreated && waitWndThread.IsAlive)
-            {
-                Thread.Sleep(10);
-            }
             if (plswaitFrm.InvokeRequired)
             {
                 myDelegate d = new myDelegate(ClosePleaseWaitForm);
