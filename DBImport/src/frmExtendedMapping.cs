@@ -986,8 +986,8 @@ namespace DBImport
 		}
 
 		/// <summary>
-		/// The destination comes from the filter list's selection when that list is visible,
-		/// otherwise from lbDestination. Every selected source field is then moved under it.
+		/// The destination comes from the filter list's selection when that list is visible and
+		/// has one, otherwise from lbDestination. Every selected source field is then moved under it.
 		/// </summary>
 		private void AcceptMatchingPair(bool move2next, bool save2dic)
 		{
@@ -999,7 +999,7 @@ namespace DBImport
 				{
 					TreeNode tnDestination;
 					//Filtered by dest. field or by lbDestination ListBox?
-					if (lbDestinationFilter.Visible)
+					if (lbDestinationFilter.Visible && lbDestinationFilter.SelectedItem != null)
 					{
 						tnDestination = (TreeNode)((ComboBoxItem)lbDestinationFilter.SelectedItem).Tag;
 						//Clear  filter 

@@ -1717,6 +1717,7 @@ namespace PluginNS
 
 						for (int somePeriod = 1; somePeriod < similarPeriods.Length; somePeriod++)
 						{
+							MoveRowMessages(ref messages, tbl.Rows.IndexOf(similarPeriods[somePeriod]), tbl.Rows.IndexOf(similarPeriods[0]));
 							tbl.Rows.Remove(similarPeriods[somePeriod]);
 						}
 
@@ -1975,6 +1976,29 @@ namespace PluginNS
 				rowMsgs.Add(msg);
 				messages.Add(rowNum, rowMsgs);
 			}
+		}
+
+		// The messages of a removed row go to the row it was joined into, and those of the later rows
+		// move up one, so that each stays with its row.
+		private void MoveRowMessages(ref SortedList messages, int removedRow, int keptRow)
+		{
+			if (messages == null || removedRow < 0)
+				return;
+			SortedList shifted = new SortedList();
+			foreach (DictionaryEntry entry in messages)
+			{
+				int key = (int)entry.Key;
+				if (key == removedRow)
+					key = keptRow;
+				if (key > removedRow)
+					key--;
+				ArrayList existing = (ArrayList)shifted[key];
+				if (existing == null)
+					shifted.Add(key, entry.Value);
+				else
+					existing.AddRange((ArrayList)entry.Value);
+			}
+			messages = shifted;
 		}
 
 		// Convert to Double

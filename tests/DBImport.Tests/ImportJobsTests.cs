@@ -402,6 +402,19 @@ namespace DBImport.Tests
                 Assert.Equal("Data%1", F<TextBox>(excel, "txtbTableName").Text);
                 Click(excel, "btAddToProject_Click");
                 Assert.Equal("Chris", Column(app.Table("Data%1"), "name"));
+
+                // a file that cannot be read beside a good one; a sheet with fewer columns than the first one
+                string narrow = app.Input("mar.xlsx");
+                Xlsx(narrow, "Data", new[] { Row("id"), Row(4) });
+                app.Modal.Texts.Clear();
+                Pick(excel, app.Input("missing.xlsx"), feb);
+                Click(excel, "btnSubmitExcelFile_Click");
+                Assert.Equal(new[] { Form1.dm("fileDoesNotExist"), Form1.dm("excelFileNotValid") }, app.Modal.Texts);
+                Assert.Equal("Chris", Column(excel.WorkingDataset.Tables[0], "name"));
+                app.Modal.Texts.Clear();
+                Pick(excel, jan, narrow);
+                Click(excel, "btnSubmitExcelFile_Click");
+                Assert.Equal(new[] { Form1.dm("TableColumnsNumDifferent") }, app.Modal.Texts);
             }
         }
 
@@ -495,6 +508,25 @@ namespace DBImport.Tests
                 queries.Rows[1].Selected = true;
                 Click(sql, "btnExecuteFromQueryList_Click");
                 Assert.Equal("Nikou|Papas", Column(sql.WorkingDataset.Tables[0], "surname"));
+
+                // a third query; the first two moved down together, then the database chosen again
+                Text(sql, "txtbTableName", "Totals2");
+                Click(sql, "btAddToProject_Click");
+                queries.ClearSelection();
+                queries.Rows[0].Selected = queries.Rows[1].Selected = true;
+                Click(sql, "btnMoveDown_Click");
+                Click(sql, "btnSQLChangeDB_Click");
+                ChooseSqlServer(sql, "srv1", "sa", "payroll");
+                var order = new[] { "Totals2", "Employees", "Totals" };
+                Assert.Equal(order, queries.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[Form1.dm("colDestinationTable")].Value));
+                Assert.Equal(order, Form1.CurrentProject.queries.Cast<c_query>().Select(q => q.DestinationTable));
+
+                // the server stops answering: the query is refused and the wait window closes
+                Directory.Move(Path.Combine(app.AppPath, "sqlserver", "SRV1"), Path.Combine(app.AppPath, "sqlserver", "SRV1.off"));
+                app.Modal.Texts.Clear();
+                Click(sql, "btnSelectSQL_Click");
+                Assert.StartsWith(Form1.dm("cannotExecuteSelectQuery"), app.Modal.Texts.Single());
+                Assert.True(F<System.Threading.Thread>(sql, "waitWndThread").Join(10000));
             }
         }
 

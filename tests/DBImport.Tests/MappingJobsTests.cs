@@ -201,6 +201,32 @@ namespace DBImport.Tests
             }
         }
 
+        // the extended mapping window over the value-list trees: a destination value chosen in its list, then filter
+        // text typed that nothing matches; Match takes the chosen value
+        [Fact]
+        public void ExtendedMapping_MatchesWithTheListsValue_WhenTheFilterListHasNoChoice()
+        {
+            using (var app = new App(Companies("Alpha AE|094019245|1|0000||Α.Ε.")))
+            {
+                var map = app.OpenMapping();
+                Select(map, "tvSource", "companies");
+                Select(map, "tvDestination", "Companies");
+                Click(map, "btnMapTables_Click");
+                MapField(map, "morfi", "Legal form");
+                var values = F<TreeView>(map, "tvMap");
+                using (var form = new frmExtendedMapping(F<TreeView>(map, "tvMapSource"), values, null, null))
+                {
+                    form.Show();
+                    F<ListBox>(form, "lbSource").SelectedIndex = 0;
+                    var destination = F<ListBox>(form, "lbDestination");
+                    destination.SelectedItem = destination.Items.Cast<ComboBoxItem>().First(i => i.Contents == "ΑΝΩΝΥΜΗ ΕΤΑΙΡΕΙΑ");
+                    F<TextBox>(form, "txtFilterDestination").Text = "xyz";
+                    Click(form, "btnExecMatch_Click");
+                }
+                Assert.Equal(new[] { "Α.Ε." }, Node(values, "ΑΝΩΝΥΜΗ ΕΤΑΙΡΕΙΑ").Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+        }
+
         [Fact]
         public void ExportCsv_WritesTheTemplatesColumnsWithMappedValuesDefaultsAndValueListKeys()
         {

@@ -256,6 +256,7 @@ namespace DBImport.Tests
                 Click(screen, "btnDeleteData_Click");
                 Assert.Equal(new[] { Form1.dm("DeleteTableQuestion", "PeopleCopy") }, app.Modal.Texts);
                 Assert.False(File.Exists(app.TableFile("PeopleCopy")));
+                Assert.False(F<Control>(screen, "pnDataLoaded").Visible);
                 Assert.Equal(new[] { "People" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
                 var reloaded = new c_projectItem();
                 reloaded.LoadProjectFromFile(Form1.projectFilePath + Form1.CurrentProject.filename, false);
@@ -311,6 +312,7 @@ namespace DBImport.Tests
         [InlineData("C(Name)", null, "ExpressionError")]
         [InlineData("A(x,1)", null, "ExpressionError")]
         [InlineData("C('Nobody')", null, "ExpressionError")]
+        [InlineData("C('Id' * 'Nobody')", null, "ExpressionError")]
         public void RenameColumnInDataset_AddsAComputedColumnOrSaysWhyNot(string expression, string expected, string message)
         {
             using (var app = new App(People()))

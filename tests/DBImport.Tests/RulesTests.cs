@@ -36,6 +36,16 @@ namespace DBImport.Tests
             Assert.Equal(row1, dt.Rows[1]["NEW"]);
         }
 
+        [Fact]
+        public void InsertTblColWithExpr_CalledAgain_StartsTheRowsFromEmpty()
+        {
+            var dt = Table();
+            var evaluator = new TblExprEvaluator();
+            evaluator.InsertTblColWithExpr(dt, "ONE", "C('QTY')");
+            evaluator.InsertTblColWithExpr(dt, "TWO", "C('PRICE')");
+            Assert.Equal("3", dt.Rows[0]["TWO"]);
+        }
+
         [Theory]
         [InlineData("A(5)")]             // auto number without a step
         [InlineData("C(CODE)")]          // column name without quotes
@@ -96,6 +106,8 @@ namespace DBImport.Tests
         [InlineData("System.Boolean", false, "True", cboEnums.DATABASE_TYPE.MSSQL, "1")]
         [InlineData("System.Boolean", false, "False", cboEnums.DATABASE_TYPE.MSSQL, "0")]
         [InlineData("System.Boolean", false, "True", cboEnums.DATABASE_TYPE.MS_ACCESS, "-1")]
+        [InlineData("System.Boolean", true, "", cboEnums.DATABASE_TYPE.MSSQL, "null")]
+        [InlineData("System.Boolean", false, "", cboEnums.DATABASE_TYPE.MSSQL, "0")]
         public void FormatForDatabase_WritesTheLiteral(string dataType, bool allowNull, string input, cboEnums.DATABASE_TYPE db, string expected)
         {
             var field = new clFields { pDataType = dataType, pAllowDBNull = allowNull };

@@ -114,7 +114,8 @@ namespace DBImport.Classes {
 						try {
 						#region count rows
 						// The builders are created before parsing so that every token can append
-						// to all rows in step.
+						// to all rows in step; those of an earlier call are dropped first.
+						rowValStrs.Clear();
 						j = 0;
 						while ( j < dt.Rows.Count ) {
 								rowValStrs.Add( new StringBuilder("") );
@@ -322,9 +323,9 @@ namespace DBImport.Classes {
 												}
 										}
 					
-										// Only the left column is checked here; the table must
-										// contain it or the token fails.
-										if ( !dt.Columns.Contains( colName ) )
+										// The table must contain the left column, and a right
+										// operand column, or the token fails.
+										if ( !dt.Columns.Contains( colName ) || ( operand2 != null && !dt.Columns.Contains( operand2 ) ) )
 												throw new ApplicationException( string.Format("DBImport.Classes.TblExprEvaluator.FailedToRetrieveColumn", colName) );
 										#endregion
 

@@ -39,7 +39,7 @@ namespace DBImport.Classes
 			public ArrayList transformedWord;
 		}
 
-		[DllImport("kernel32.dll", CharSet = CharSet.Auto)]
+		[DllImport("kernel32.dll", CharSet = CharSet.Auto, SetLastError = true)]
 		public static extern int CopyFileEx(string lpExistingFilename, string lpNewFileName, Callback lpProgressRoutine, int lpData, bool pbCancel, int dwCopyFlags);
 
 		[DllImport("kernel32.dll", CharSet = CharSet.Auto)]
@@ -490,6 +490,7 @@ namespace DBImport.Classes
 		}
 		
 		//this method copies from source folder to target folder even if the target folder doesnt exist recursivly
+		//a file that fails to copy stops it with the exception
 		public static void CopyDirectory(string SourceDirectory, string TargetDirectory)
 		{
 			DirectoryInfo srcInfo = new DirectoryInfo(SourceDirectory);
@@ -504,16 +505,19 @@ namespace DBImport.Classes
 				{
 					Callback cb = new Callback(Report);
 
-					CopyFileEx(fileInfos[i].FullName, destInfo.FullName + "\\" + fileInfos[i].Name, cb, 0, false, 0);
+					if (CopyFileEx(fileInfos[i].FullName, destInfo.FullName + "\\" + fileInfos[i].Name, cb, 0, false, 0) == 0)
+						throw new System.ComponentModel.Win32Exception();
 
 				}
 				catch (System.IO.PathTooLongException pe)
 				{
 					string a = pe.Message;
+					throw;
 				}
 				catch (Exception ex)
 				{
 					string a = ex.Message;
+					throw;
 				}
 			}
 
@@ -546,6 +550,7 @@ namespace DBImport.Classes
 
 		//this method copies from source folder to target folder even if the target folder doesnt exist recursivly
 		//the danger here is that it moves all the files in every directory uses the CopyDirectory and DeleteFilesInFolder
+		//a failed copy throws before anything is deleted
 		public static void MoveDirectory(string SourceDirectory,string TargetDirectory, bool SimpleCopy)
 		{
 			CopyDirectory(SourceDirectory, TargetDirectory);

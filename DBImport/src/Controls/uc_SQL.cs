@@ -1017,6 +1017,8 @@ namespace DBImport.Controls
                     }
                 }
 
+                // shown again after another database is chosen: the list is filled anew
+                this.dtQueries.Rows.Clear();
                 if (Form1.CurrentProject.queries != null)
                 {
                     foreach (c_query q in Form1.CurrentProject.queries)
@@ -1173,12 +1175,17 @@ namespace DBImport.Controls
 
                     // Results are loaded under the table name "customTable" while the wait form is
                     // shown on its own thread.
-                    WorkingDataset = GenericFunctions.LoadQueryResultsInDataset(sqlString, this._connectionString, "customTable", ref con);
-
-                    if (plswaitFrm.InvokeRequired)
+                    try
                     {
-                        myDelegate d = ClosePleaseWaitForm;
-                        this.Invoke(d);
+                        WorkingDataset = GenericFunctions.LoadQueryResultsInDataset(sqlString, this._connectionString, "customTable", ref con);
+                    }
+                    finally
+                    {
+                        if (plswaitFrm.InvokeRequired)
+                        {
+                            myDelegate d = ClosePleaseWaitForm;
+                            this.Invoke(d);
+                        }
                     }
 
                     this.dgRes.DataSource = null;
@@ -1297,10 +1304,10 @@ namespace DBImport.Controls
         }
 
         /// <summary>
-        /// Mirrors btnMoveUp_Click in the other direction; the last row stays where it is. The
-        /// removal raises RowDeleting, which drops the project query, and the rebuilt query is
-        /// inserted at idx + 1. For example, with four rows, a selected row 1 moves to index 2 and
-        /// stays selected.
+        /// Mirrors btnMoveUp_Click in the other direction, in descending index order; the last row
+        /// stays where it is. The removal raises RowDeleting, which drops the project query, and the
+        /// rebuilt query is inserted at idx + 1. For example, with four rows, selected rows 1 and 2
+        /// move to indexes 2 and 3 and stay selected.
         /// </summary>
         private void btnMoveDown_Click(object sender, EventArgs e)
         {
@@ -1317,7 +1324,8 @@ namespace DBImport.Controls
 
                 Array.Sort<int>(select);
 
-                for (int i = 0; i < select.Length; i++)
+                // from the last selected row back, so a moved row is not met again
+                for (int i = select.Length - 1; i >= 0; i--)
                 {
                     idx = select[i];
                     if (idx < this.dgQueries.Rows.Count - 1)

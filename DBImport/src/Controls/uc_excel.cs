@@ -503,10 +503,11 @@ namespace DBImport.Controls
                             if (foundIt)
                             {
                                 DataTable dt3 = LoadSpecifiedSheet(openFileDialog1.FileNames[i], tvDB.Nodes[i2].Text);
-                                // A later file whose sheet has more columns than the first merged
-                                // table stops the whole submit; the exception is caught below,
-                                // nothing is merged and WorkingDataset stays as it was.
-                                if (i > 0 && dt3.Columns.Count > Ds3.Tables[0].Columns.Count)
+                                // A later file whose sheet has another number of columns than the
+                                // first merged sheet (its file-name column aside) stops the whole
+                                // submit; the exception is caught below, nothing is merged and
+                                // WorkingDataset stays as it was.
+                                if (Ds3.Tables.Count > 0 && dt3.Columns.Count != Ds3.Tables[0].Columns.Count - (cbUseFileNameAsField.Checked ? 1 : 0))
                                     throw new ApplicationException(Form1.dm("TableColumnsNumDifferent"));
                                 if (cbUseFileNameAsField.Checked)
                                 {

@@ -215,16 +215,18 @@ namespace DBImport.Controls
                         {
                             for (int j = 0; j < gridView1.VisibleColumns.Count; j++)
                             {
+                                // the shown columns, by name: a hidden one is left alone
+                                string field = gridView1.VisibleColumns[j].FieldName;
                                 try
                                 {
                                     if (only2nullvalues)
                                     {
-                                        if (((DataRow)rowList[i])[j] == DBNull.Value)
-                                            ((DataRow)rowList[i])[j] = newValue;
+                                        if (((DataRow)rowList[i])[field] == DBNull.Value)
+                                            ((DataRow)rowList[i])[field] = newValue;
                                     }
                                     else
                                     {
-                                        ((DataRow)rowList[i])[j] = newValue;
+                                        ((DataRow)rowList[i])[field] = newValue;
                                     }
                                 }
                                 catch
@@ -289,19 +291,21 @@ namespace DBImport.Controls
                         {
                             for (int j = 0; j < gridView1.VisibleColumns.Count; j++)
                             {
+                                // the shown columns, by name: a hidden one is left alone
+                                string field = gridView1.VisibleColumns[j].FieldName;
                                 try
                                 {
                                     if (oldValue == "")
                                     {
-                                        if (((DataRow)rowList[i])[j].ToString() == "")
-                                            ((DataRow)rowList[i])[j] = newValue;
+                                        if (((DataRow)rowList[i])[field].ToString() == "")
+                                            ((DataRow)rowList[i])[field] = newValue;
                                     }
                                     else
                                         if (replaceFlagIsPartial)
-                                        ((DataRow)rowList[i])[j] = ((DataRow)rowList[i])[j].ToString().Replace(oldValue, newValue);
+                                        ((DataRow)rowList[i])[field] = ((DataRow)rowList[i])[field].ToString().Replace(oldValue, newValue);
                                     else
-                                        if (((DataRow)rowList[i])[j].ToString().ToLower() == oldValue.ToLower())
-                                        ((DataRow)rowList[i])[j] = newValue;
+                                        if (((DataRow)rowList[i])[field].ToString().ToLower() == oldValue.ToLower())
+                                        ((DataRow)rowList[i])[field] = newValue;
 
                                 }
                                 catch
@@ -617,6 +621,7 @@ namespace DBImport.Controls
                      Form1.CurrentProject.tables.Remove(t);
                     Form1.CurrentProject.CreateProjectXmlFile(Form1.projectFilePath + "\\" + Form1.CurrentProject.filename);
                     cmbTables.Items.Remove(cmbTables.SelectedItem);
+                    pnDataLoaded.Visible = false;
                     ((DBImport.Controls.uc_Menu)(((Form1)this.ParentForm).pnMenu.Controls[0])).loadprojectTablesInListView(Form1.CurrentProject);
                     
                 }

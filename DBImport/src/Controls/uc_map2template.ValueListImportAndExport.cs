@@ -219,10 +219,16 @@ namespace DBImport.Controls
 						{//Insert failed. We will try 0, 1, 2, 3 etc in front of the value, as long as the number is not longer than the value length.
 							string last_sql = null;
 							int time = 0;
+							// The retry is for a key that is taken already; an insert that failed for another reason is not tried again.
+							OleDbCommand keyCmd = new OleDbCommand(string.Format("select count(*) from [{0}] where [{1}] = ?", lovTable, compareField), cn);
+							keyCmd.Parameters.AddWithValue("?", importvalue);
+							bool keyTaken = false;
+							try { keyTaken = Convert.ToInt32(keyCmd.ExecuteScalar()) > 0; }
+							catch { }
 
 							bool success = false;
 							impteraOK = false;
-							while (!success && time.ToString().Length <= importvalue.Length)
+							while (!success && keyTaken && time.ToString().Length <= importvalue.Length)
 							{
 								string retryvalue = time.ToString() + importvalue.Substring(0, importvalue.Length - time.ToString().Length);
 								last_sql = InsertText.Replace("{v1}", FormatLovValue(descriptionType, description)).Replace("{v2}", FormatLovValue(keyType, retryvalue));

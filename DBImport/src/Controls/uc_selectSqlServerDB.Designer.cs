@@ -875,7 +875,7 @@ namespace DBImport.Controls
         {
             ArrayList serverInstances = new ArrayList();
             RegistryKey sqlServerKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Microsoft SQL Server");
-            String[] sqlInstances = (String[])sqlServerKey.GetValue("InstalledInstances");
+            String[] sqlInstances = sqlServerKey == null ? null : (String[])sqlServerKey.GetValue("InstalledInstances");
 
             if (sqlInstances == null)       //if 64-bit machine it seems the registry key is located on an other place....
             {
@@ -912,7 +912,7 @@ namespace DBImport.Controls
              else
                  serverName = tvSQLServers.SelectedNode.Text;
 
-             string strConn = @"Provider=sqloledb;Data Source=" + serverName + "; Initial Catalog=" + txtBCatalog.Text + ";User Id=" + txtBUserName.Text + ";Password=" + txtBPassword.Text + ";";
+             string strConn = @"Provider=sqloledb;Data Source=" + serverName + "; Initial Catalog=" + txtBCatalog.Text + (cbWindowsSecurity.Checked ? ";Integrated Security=SSPI;" : ";User Id=" + txtBUserName.Text + ";Password=" + txtBPassword.Text + ";");
 
              txtbTableName.Text = strConn;
          }

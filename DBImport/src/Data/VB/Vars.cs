@@ -269,10 +269,10 @@ namespace DBImport.Data.VB
             string output = input;
             output = Strings.Replace(output, "--", "", 1, -1, CompareMethod.Binary);
             output = Strings.Replace(output, ";", "", 1, -1, CompareMethod.Binary);
-            output = Strings.Replace(output, "<SCRIPT>", "[SCRIPT]", 1, -1, CompareMethod.Binary);
+            output = Strings.Replace(output, "<SCRIPT>", "[SCRIPT]", 1, -1, CompareMethod.Text);
             output = Strings.Replace(output, "'", "", 1, -1, CompareMethod.Binary);
-            output = Strings.Replace(output, " and ", "", 1, -1, CompareMethod.Binary);
-            output = Strings.Replace(output, " or ", "", 1, -1, CompareMethod.Binary);
+            output = Strings.Replace(output, " and ", "", 1, -1, CompareMethod.Text);
+            output = Strings.Replace(output, " or ", "", 1, -1, CompareMethod.Text);
             output = Strings.Replace(output, " AND ", "", 1, -1, CompareMethod.Binary);
             output = Strings.Replace(output, " OR ", "", 1, -1, CompareMethod.Binary);
             return output;

@@ -328,8 +328,12 @@ namespace DBImport.Data.VB
 								}
 							case cboEnums.DATABASE_TYPE.MSSQL:
 								{
-									//Yes/No in MSSQL means 1/0
-									if (Conversions.ToBoolean(input))
+									//Yes/No in MSSQL means 1/0, an empty value null where the column allows it, else 0
+									if (pAllowDBNull & (input == null || input.Length == 0))
+									{
+										Result = "null";
+									}
+									else if (input != null && input.Length > 0 && Conversions.ToBoolean(input))
 									{
 										Result = Conversions.ToString(caConsts.caTrue);
 									}
