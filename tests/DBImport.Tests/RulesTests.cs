@@ -103,6 +103,7 @@ namespace DBImport.Tests
         [InlineData("System.Double", true, "", cboEnums.DATABASE_TYPE.MSSQL, "null")]
         [InlineData("System.DateTime", false, "05/03/2024", cboEnums.DATABASE_TYPE.MSSQL, "CONVERT(DATETIME, '05/03/2024', 103)")]
         [InlineData("System.DateTime", false, "05/03/2024", cboEnums.DATABASE_TYPE.MS_ACCESS, "DateValue('05/03/2024')")]
+        [InlineData("System.DateTime", true, "", cboEnums.DATABASE_TYPE.MSSQL, "null")]
         [InlineData("System.Boolean", false, "True", cboEnums.DATABASE_TYPE.MSSQL, "1")]
         [InlineData("System.Boolean", false, "False", cboEnums.DATABASE_TYPE.MSSQL, "0")]
         [InlineData("System.Boolean", false, "True", cboEnums.DATABASE_TYPE.MS_ACCESS, "-1")]

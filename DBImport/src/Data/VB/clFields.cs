@@ -272,6 +272,11 @@ namespace DBImport.Data.VB
 
 				case "System.DateTime":
 					{
+						if (pAllowDBNull & (input == null || input.Length == 0))
+						{
+							Result = "null";
+							break;
+						}
 						switch (dbtype)
 						{
 							case cboEnums.DATABASE_TYPE.MS_ACCESS:
